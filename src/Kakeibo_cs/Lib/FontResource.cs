@@ -1,0 +1,41 @@
+using System;
+using System.Drawing;
+using System.Drawing.Text;
+using System.IO;
+using System.Reflection;
+
+namespace Kakeibo_cs.Lib
+{
+	static class FontResource
+	{
+		/// <summary>
+		/// The font file is read from the executable's directory on every call.
+		/// </summary>
+		public static Font Anzumoji(int pixel)
+		{
+			var dir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+			var fontPath = dir + "\\APJapanesefont.ttf";
+			var collection = new PrivateFontCollection();
+			collection.AddFontFile(fontPath);
+			// Families[0] assumes the file defines at least one family. Size is in pixels, not
+			// points.
+			return new Font(collection.Families[0], pixel, GraphicsUnit.Pixel);
+		}
+
+		/// <summary>
+		/// 特定のフォントがインストールされているかチェックする
+		/// </summary>
+		/// <param name="fontName">フォント名</param>
+		/// <returns>インストールされていればtrue</returns>
+		public static bool IsFontInstalled(string fontName)
+		{
+			// 指定されたフォント名のインスタンスを生成する
+			using(Font checkFont = new Font(fontName, 8))
+			{
+				// 指定されたフォント名とインスタンスから生成したフォント名が一致するかどうか
+				// インスタンスから生成したフォント名が代替フォント名になっていないか
+				return (0 == String.Compare(fontName, checkFont.Name, StringComparison.InvariantCultureIgnoreCase));
+			}
+		}
+	}
+}
