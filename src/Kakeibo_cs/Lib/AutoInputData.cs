@@ -177,7 +177,7 @@ namespace Kakeibo_cs.Lib
         /// </summary>
         private DateTime getInsertInMonth(DateTime dt)
         {
-            return Date.GetDateNotOver(dt.ToString("yyyyMM") + this.insertDay.Value.ToString("00"));
+            return CommonLib.Date.GetDateNotOver(dt.ToString("yyyyMM") + this.insertDay.Value.ToString("00"));
         }
 
         /// <summary>

@@ -1,0 +1,12 @@
+// Namespaces that files import without using anything from them.
+namespace Azuki
+{
+}
+
+namespace CommonLib.Extensions
+{
+}
+
+namespace CommonLib.WindowsFormControl
+{
+}

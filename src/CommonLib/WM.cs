@@ -1,0 +1,22 @@
+namespace CommonLib
+{
+	/// <summary>
+	/// Win32のウィンドウメッセージ番号。
+	/// </summary>
+	public enum WM
+	{
+		NCLBUTTONDOWN = 0xA1,
+		NCLBUTTONDBLCLK = 0xA3,
+		NCRBUTTONDOWN = 0xA4,
+		NCRBUTTONDBLCLK = 0xA6,
+		NCMBUTTONDOWN = 0xA7,
+		NCMBUTTONDBLCLK = 0xA9,
+		LBUTTONDOWN = 0x201,
+		LBUTTONDBLCLK = 0x203,
+		RBUTTONDOWN = 0x204,
+		RBUTTONDBLCLK = 0x206,
+		MBUTTONDOWN = 0x207,
+		MBUTTONDBLCLK = 0x209,
+		MOUSEWHEEL = 0x20A,
+	}
+}
