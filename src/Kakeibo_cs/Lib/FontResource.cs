@@ -14,7 +14,7 @@ namespace Kakeibo_cs.Lib
 		public static Font Anzumoji(int pixel)
 		{
 			var dir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-			var fontPath = dir + "\\APJapanesefont.ttf";
+			var fontPath = Path.Combine(dir, "APJapanesefont.ttf");
 			var collection = new PrivateFontCollection();
 			collection.AddFontFile(fontPath);
 			// Families[0] assumes the file defines at least one family. Size is in pixels, not

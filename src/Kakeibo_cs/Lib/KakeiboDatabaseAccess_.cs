@@ -189,19 +189,19 @@ namespace Kakeibo_cs.Lib
 	{
 		internal static string DataDirectory
 		{
-			get { return getKakeiboAppliDataPath() + "\\Data\\"; }
+			get { return Path.Combine(getKakeiboAppliDataPath(), "Data") + Path.DirectorySeparatorChar; }
 		}
 		internal static string CommonDatabaseFile
 		{
-			get { return getKakeiboAppliDataPath() + "\\Data\\Common.db"; }
+			get { return Path.Combine(getKakeiboAppliDataPath(), "Data", "Common.db"); }
 		}
 		internal static string BackupDirectory
 		{
-			get { return getKakeiboAppliDataPath() + "\\Backup\\"; }
+			get { return Path.Combine(getKakeiboAppliDataPath(), "Backup") + Path.DirectorySeparatorChar; }
 		}
 		internal static string CrushDirectory
 		{
-			get { return getKakeiboAppliDataPath() + "\\Crush\\"; }
+			get { return Path.Combine(getKakeiboAppliDataPath(), "Crush") + Path.DirectorySeparatorChar; }
 		}
 
 		/// <summary>
@@ -239,7 +239,7 @@ namespace Kakeibo_cs.Lib
 					throw new Exception("データ置き場を決定できません。");
 				}
 			}
-			path += "\\Watashinokakeibo";
+			path = Path.Combine(path, "Watashinokakeibo");
 			if(!Directory.Exists(path))
 				Directory.CreateDirectory(path);
 			return path;
