@@ -139,6 +139,8 @@ namespace Kakeibo_cs.Lib
 
 		internal void CreateIf()
 		{
+			// Nothing else makes the Data, Backup and Crush folders, and the database files need them.
+			KakeiboPath.CreateDirectories();
 			// A second process must not create data. If the "creating" mutex exists, the first
 			// process is still building, so this one exits.
 			if(Program.IsSecondProcess)
