@@ -6,11 +6,6 @@ using System.Data;
 namespace Kakeibo_cs.Lib
 {
     /**
-	 * 汎用設定キー
-	 */
-    public enum CommonConfigKeys { IsAskNewVersion, AskedTimeNewVersion }
-
-    /**
 	 * Settings テーブルにある設定情報の基底
 	 */
     public abstract class KakeiboConfigBase
