@@ -9,17 +9,27 @@ namespace Kakeibo_cs.Lib
 	static class FontResource
 	{
 		/// <summary>
-		/// The font file is read from the executable's directory on every call.
+		/// The font file is read from the executable's directory on the first call; the collection
+		/// is kept, since its fonts break once it is collected.
 		/// </summary>
+		static PrivateFontCollection collection;
+
 		public static Font Anzumoji(int pixel)
 		{
-			var dir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-			var fontPath = Path.Combine(dir, "APJapanesefont.ttf");
-			var collection = new PrivateFontCollection();
-			collection.AddFontFile(fontPath);
+			if(collection == null)
+			{
+				var dir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+				var fontPath = Path.Combine(dir, "APJapanesefont.ttf");
+				collection = new PrivateFontCollection();
+				collection.AddFontFile(fontPath);
+			}
 			// Families[0] assumes the file defines at least one family. Size is in pixels, not
-			// points.
-			return new Font(collection.Families[0], pixel, GraphicsUnit.Pixel);
+			// points. libgdiplus draws a private family as boxes, so an installed family of the
+			// same name is used where there is one.
+			var family = collection.Families[0];
+			if(IsFontInstalled(family.Name))
+				return new Font(family.Name, pixel, GraphicsUnit.Pixel);
+			return new Font(family, pixel, GraphicsUnit.Pixel);
 		}
 
 		/// <summary>
