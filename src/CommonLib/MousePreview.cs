@@ -23,14 +23,6 @@ namespace CommonLib
 		static readonly MethodInfo onMouseWheel = typeof(Control).GetMethod("OnMouseWheel", BindingFlags.Instance | BindingFlags.NonPublic);
 
 		/// <summary>
-		/// The filter is installed when the first client or wheel handler comes.
-		/// </summary>
-		static MousePreview()
-		{
-			Application.AddMessageFilter(new MouseMessageFilter());
-		}
-
-		/// <summary>
 		/// The open popup that is told of every click, or null.
 		/// </summary>
 		public static IMouseClickPreviewClient ClickClient { get; set; }
