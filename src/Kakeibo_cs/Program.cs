@@ -39,6 +39,8 @@ namespace Kakeibo_cs
                 }
 
                 Application.ThreadException += Application_ThreadException;
+                AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
+                Application.AddMessageFilter(new CommonLib.MouseMessageFilter());
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
                 Application.Run(new MainForm());
