@@ -33,6 +33,11 @@ namespace CommonLib
 		public static bool MouseClickPreview(Control c, MouseButtons button)
 		{
 			var client = ClickClient;
+			// A popup disposed while still registered (the password form goes with UcFirst at
+			// login) is dropped, not asked: its Disable would close the logged-in user's database.
+			var popup = client as Control;
+			if(popup != null && popup.IsDisposed)
+				ClickClient = client = null;
 			return client != null && client.ClickPreview(c, button);
 		}
 

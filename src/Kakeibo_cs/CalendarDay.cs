@@ -55,7 +55,9 @@ namespace Kakeibo_cs
 
         protected override void Dispose(bool disposing)
         {
-            Image.Dispose();
+            // Mono's PictureBox drops its Image when disposed, and MenuCalendar disposes each day twice.
+            if (Image != null)
+                Image.Dispose();
             base.Dispose(disposing);
         }
 

@@ -36,7 +36,9 @@ namespace Kakeibo_cs.Component {
 		protected override void OnPaintBackground(PaintEventArgs e) {
 			// Because BackColor is Transparent, the parent is first rendered into this background
 			// so the corners outside the arcs look see-through.
-			drawParentControl(this.Parent, e);
+			// Mono paints the panel already in UcFirst.InitializeComponent, before it has a parent.
+			if(this.Parent != null)
+				drawParentControl(this.Parent, e);
 
 			// 作成する時の、角丸のパレット
 			Rectangle rect = new Rectangle(new Point(0, 0), this.Size);
