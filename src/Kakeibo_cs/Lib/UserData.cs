@@ -220,7 +220,7 @@ namespace Kakeibo_cs.Lib
 						string moveTo = KakeiboPath.CrushDirectory + System.IO.Path.GetFileName(user.DatabaseFile);
 						string newFileName = moveTo;
 						int n = 1;
-						while (i < 100)
+						while (n < 100)
 						{
 							if (!System.IO.File.Exists(newFileName))
 								break;
