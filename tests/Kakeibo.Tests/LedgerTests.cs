@@ -16,11 +16,8 @@ namespace Kakeibo.Tests
 
 		protected LoggedInTest()
 		{
-			// As KakeiboCommonDatabaseManage.CreateIf does (it waits for Program.cs).
 			CommonDatabase.Close();
-			KakeiboPath.CreateDirectories();
-			if(!CommonDatabase.ConnectAndCheck())
-				CurrentVersionDatabase.InitializeCommon(CommonDatabase.GetDatabase(), "0.1");
+			new KakeiboCommonDatabaseManage().CreateIf();
 			kakeibo.Login(UserData.Create("わたし", ""));
 		}
 
