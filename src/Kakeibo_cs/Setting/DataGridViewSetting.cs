@@ -218,9 +218,9 @@ namespace Kakeibo_cs.Setting
                 this.SwapRow(this, args);
                 ((DataTableSetting)this.DataSource).MoveRow(rowIndex, targetRowIndex);
 
-                // Moving the row resets the selection, so the moved row is reselected at its new
-                // index, e.g. 3 to 2 when moving up.
-                this[this.Columns[this.SelectOnlyColumnName].Index, targetRowIndex].Selected = true;
+                // Moving the row resets the selection, so the moved row is made current again at its
+                // new index, e.g. 3 to 2 when moving up; the next click then moves the same row.
+                this.CurrentCell = this[this.Columns[this.SelectOnlyColumnName].Index, targetRowIndex];
             }
         }
     }
