@@ -1,0 +1,500 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+using Kakeibo_cs.Component;
+using Kakeibo_cs.Lib;
+
+namespace Kakeibo_cs.Setting
+{
+	/// <summary>
+	/// 種類の設定タブ。追加・名前・アイコン・収支・使用・並び順・削除を一覧で編集し、UpdateData で
+	/// まとめて保存する。Init を表示前に呼ぶ。
+	/// </summary>
+	public class UcCategorySetting : TabUserControl
+	{
+		private KakeiboAppli kakeibo;
+		private AccountCategorySetting setting;
+
+		/// <summary>一覧の内容。Data 列に元の CategoryData を持つ。</summary>
+		private DataTableSetting table;
+
+		/// <summary>OK で削除する登録済みの種類</summary>
+		private List<CategoryData> deleted = new List<CategoryData>();
+
+		/// <summary>なんらかの設定値を変更したかどうか</summary>
+		private bool isChanged;
+
+		/// <summary>選択行を入力欄に表示している最中かどうか</summary>
+		private bool isLoading;
+
+		/// <summary>
+		/// Windows フォーム デザイナの変数です。
+		/// </summary>
+		private System.ComponentModel.IContainer components;
+
+		private System.Windows.Forms.GroupBox groupBox1;
+		private DataGridViewSetting dataGridView;
+		private System.Windows.Forms.DataGridViewCheckBoxColumn columnUse;
+		private System.Windows.Forms.DataGridViewImageColumn columnIcon;
+		private System.Windows.Forms.DataGridViewTextBoxColumn columnName;
+		private System.Windows.Forms.DataGridViewTextBoxColumn columnInEx;
+		private System.Windows.Forms.Button buttonUp;
+		private System.Windows.Forms.Button buttonDown;
+		private System.Windows.Forms.Button buttonAdd;
+		private System.Windows.Forms.Button buttonDelete;
+		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.TextBox textBoxName;
+		private System.Windows.Forms.Label labelNameError;
+		private System.Windows.Forms.RadioButton radioButtonIncome;
+		private System.Windows.Forms.RadioButton radioButtonExpenditure;
+		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.FlowLayoutPanel flowLayoutPanelIcon;
+
+
+		public UcCategorySetting()
+		{
+			//この呼び出しはデザイナ@Windows Form で必要です。
+			InitializeComponent();
+		}
+
+		/// <summary>
+		/// コントロールを初期化する。
+		/// </summary>
+		/// <param name="kakeibo"></param>
+		internal void Init( KakeiboAppli kakeibo )
+		{
+			this.kakeibo = kakeibo;
+			setting = new AccountCategorySetting();
+
+			table = new DataTableSetting();
+			table.Columns.Add( "Use" , typeof( bool ) );
+			table.Columns.Add( "Icon" , typeof( System.Drawing.Image ) );
+			table.Columns.Add( "Name" , typeof( string ) );
+			table.Columns.Add( "InEx" , typeof( CategoryInEx ) );
+			table.Columns.Add( "IconName" , typeof( string ) );
+			table.Columns.Add( "Data" , typeof( CategoryData ) );
+			foreach( CategoryData data in setting.Rows.Values )
+			{
+				table.Rows.Add( data.Use , data.IconImage , data.Name , data.InEx , data.IconName , data );
+			}
+			dataGridView.DataSource = table;
+
+			foreach( CategoryIconImage icon in setting.IconList() )
+			{
+				ClickImage image = new ClickImage();
+				image.Image = icon.Image;
+				image.Size = new System.Drawing.Size( 24 , 24 );
+				image.SizeMode = PictureBoxSizeMode.CenterImage;
+				image.Margin = new Padding( 1 );
+				image.Tag = icon.Name;
+				image.Click += new EventHandler( iconImage_Click );
+				flowLayoutPanelIcon.Controls.Add( image );
+			}
+
+			dataGridView.SetButtons( buttonUp , buttonDown );
+			dataGridView.SwapRow += ( sender , e ) => isChanged = true;
+			dataGridView.CheckBoxMouseDown += ( sender , e ) => isChanged = true;
+			dataGridView.CurrentCellChanged += new EventHandler( dataGridView_CurrentCellChanged );
+			textBoxName.TextChanged += new EventHandler( textBoxName_TextChanged );
+			radioButtonIncome.CheckedChanged += new EventHandler( radioButtonIncome_CheckedChanged );
+			dataGridView_CurrentCellChanged( null , null );
+		}
+
+		/// <summary>
+		/// 指定した種類の行を選ぶ。
+		/// </summary>
+		internal void EditCategory( CategoryData data )
+		{
+			for( int i = 0 ; i < table.Rows.Count ; i++ )
+			{
+				if( ((CategoryData)table.Rows[i]["Data"]).Id == data.Id )
+				{
+					dataGridView.CurrentCell = dataGridView[ columnName.Index , i ];
+				}
+			}
+		}
+
+		/// <summary>
+		/// 選択された時
+		/// </summary>
+		internal override void SelectedTab()
+		{
+			labelNameError.Text = null;
+			textBoxName.Focus();
+			textBoxName.SelectAll();
+		}
+
+		/// <summary>
+		/// 設定を隠す前に呼ばれる。falseを返すと現在の画面にとどまる。
+		/// </summary>
+		internal override bool DeselectingTab()
+		{
+			return Submiting();
+		}
+
+		/// <summary>
+		/// OKボタンなどが押されたとき呼ばれる。名前が空の種類があれば、その行を選んで false を返す。
+		/// </summary>
+		internal override bool Submiting()
+		{
+			for( int i = 0 ; i < table.Rows.Count ; i++ )
+			{
+				if( ((string)table.Rows[i]["Name"]).Trim().Length == 0 )
+				{
+					dataGridView.CurrentCell = dataGridView[ columnName.Index , i ];
+					labelNameError.Text = "名前を入力してください。";
+					return false;
+				}
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// 設定変更の確定処理。削除してから、一覧の順に並び順を振って保存する。
+		/// </summary>
+		internal override void UpdateData()
+		{
+			if( !isChanged ) return;
+
+			foreach( CategoryData data in deleted )
+			{
+				setting.DeleteData( data );
+			}
+			for( int i = 0 ; i < table.Rows.Count ; i++ )
+			{
+				DataRow row = table.Rows[i];
+				CategoryData data = (CategoryData)row["Data"];
+				data.Use = (bool)row["Use"];
+				data.Name = (string)row["Name"];
+				data.IconName = (string)row["IconName"];
+				data.InEx = (CategoryInEx)row["InEx"];
+				// 追加(INSERT)は並び順を末尾にするので、登録してから並び順を保存する
+				if( !data.IsRegisterd ) data.Update();
+				data.Sort = i + 1;
+				data.Update();
+			}
+			kakeibo.NeedReloadCategory = true;
+		}
+
+		/// <summary>
+		/// 選択行が変わったとき、その種類を入力欄に表示する
+		/// </summary>
+		private void dataGridView_CurrentCellChanged( object sender , EventArgs e )
+		{
+			// 行の移動・削除の途中は、現在行がまだデータ行を持たない
+			if( dataGridView.CurrentRow != null && dataGridView.CurrentRow.DataBoundItem == null ) return;
+			DataRow row = dataGridView.CurrentDataRow;
+			textBoxName.Enabled = buttonDelete.Enabled = flowLayoutPanelIcon.Enabled = row != null;
+			radioButtonIncome.Enabled = radioButtonExpenditure.Enabled = false;
+			if( row == null ) return;
+
+			isLoading = true;
+			textBoxName.Text = (string)row["Name"];
+			radioButtonIncome.Checked = (CategoryInEx)row["InEx"] == CategoryInEx.Income;
+			radioButtonExpenditure.Checked = !radioButtonIncome.Checked;
+			// 登録済みの種類の収支は保存されない(CategoryData.Update)ので、追加した種類だけ選べる
+			radioButtonIncome.Enabled = radioButtonExpenditure.Enabled = !((CategoryData)row["Data"]).IsRegisterd;
+			showIcon( (string)row["IconName"] );
+			isLoading = false;
+		}
+
+		/// <summary>
+		/// 選んでいるアイコンに枠を付ける
+		/// </summary>
+		private void showIcon( string iconName )
+		{
+			foreach( Control c in flowLayoutPanelIcon.Controls )
+			{
+				((ClickImage)c).BorderStyle = (string)c.Tag == iconName ? BorderStyle.FixedSingle : BorderStyle.None;
+			}
+		}
+
+		private void textBoxName_TextChanged( object sender , EventArgs e )
+		{
+			if( isLoading || dataGridView.CurrentDataRow == null ) return;
+			dataGridView.CurrentDataRow["Name"] = textBoxName.Text;
+			labelNameError.Text = null;
+			isChanged = true;
+		}
+
+		private void radioButtonIncome_CheckedChanged( object sender , EventArgs e )
+		{
+			if( isLoading || dataGridView.CurrentDataRow == null ) return;
+			dataGridView.CurrentDataRow["InEx"] = radioButtonIncome.Checked ? CategoryInEx.Income : CategoryInEx.Expenditure;
+			isChanged = true;
+		}
+
+		private void iconImage_Click( object sender , EventArgs e )
+		{
+			DataRow row = dataGridView.CurrentDataRow;
+			if( row == null ) return;
+			row["IconName"] = ((ClickImage)sender).Tag;
+			row["Icon"] = ((ClickImage)sender).Image;
+			showIcon( (string)row["IconName"] );
+			isChanged = true;
+		}
+
+		/// <summary>
+		/// 追加ボタン 新しい種類を末尾に加えて、名前を入力できるようにする
+		/// </summary>
+		private void buttonAdd_Click( object sender , EventArgs e )
+		{
+			CategoryData data = new CategoryData();
+			data.Name = "新しい種類";
+			data.InEx = CategoryInEx.Expenditure;
+			data.Use = true;
+			table.Rows.Add( data.Use , data.IconImage , data.Name , data.InEx , data.IconName , data );
+			dataGridView.CurrentCell = dataGridView[ columnName.Index , table.Rows.Count - 1 ];
+			isChanged = true;
+			textBoxName.Focus();
+			textBoxName.SelectAll();
+		}
+
+		/// <summary>
+		/// 削除ボタン 家計簿やよく使うで使われている種類は、確認してから削除する
+		/// </summary>
+		private void buttonDelete_Click( object sender , EventArgs e )
+		{
+			DataRow row = dataGridView.CurrentDataRow;
+			if( row == null ) return;
+			CategoryData data = (CategoryData)row["Data"];
+			if( data.IsRegisterd )
+			{
+				if( setting.IsCategoryUsedInAccount( data ) || AccountFavorite.IsCategoryUsed( data ) )
+				{
+					string message = "「" + row["Name"] + "」は使われています。\r\n削除すると、家計簿のこの種類は空欄になります。\r\n削除しますか？";
+					if( MessageForm.Show( message , "種類の削除" , MessageBoxButtons.OKCancel , this ) != DialogResult.OK ) return;
+				}
+				deleted.Add( data );
+			}
+			table.Rows.Remove( row );
+			dataGridView_CurrentCellChanged( null , null );
+			isChanged = true;
+		}
+
+		private void dataGridView_CellFormatting( object sender , DataGridViewCellFormattingEventArgs e )
+		{
+			if( e.ColumnIndex == columnInEx.Index && e.Value != null )
+			{
+				e.Value = (CategoryInEx)e.Value == CategoryInEx.Income ? "収入" : "支出";
+				e.FormattingApplied = true;
+			}
+		}
+
+
+		/// <summary>
+		/// 使用されているリソースに後処理を実行します。
+		/// </summary>
+		/// <param name="disposing">マネージ リソースが dispose される場合は true、dispose されない場合は false</param>
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+			{
+				if(components != null)
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+
+		#region コンポーネント デザイナで生成されたコード 
+		/// <summary>
+		/// デザイナ サポートに必要なメソッドです。このメソッドの内容を
+		/// コード エディタで変更しないでください。
+		/// </summary>
+		private void InitializeComponent()
+		{
+			components = new System.ComponentModel.Container();
+			groupBox1 = new GroupBox();
+			dataGridView = new DataGridViewSetting();
+			columnUse = new DataGridViewCheckBoxColumn();
+			columnIcon = new DataGridViewImageColumn();
+			columnName = new DataGridViewTextBoxColumn();
+			columnInEx = new DataGridViewTextBoxColumn();
+			buttonUp = new Button();
+			buttonDown = new Button();
+			buttonAdd = new Button();
+			buttonDelete = new Button();
+			label1 = new Label();
+			textBoxName = new TextBox();
+			labelNameError = new Label();
+			radioButtonIncome = new RadioButton();
+			radioButtonExpenditure = new RadioButton();
+			label2 = new Label();
+			flowLayoutPanelIcon = new FlowLayoutPanel();
+			groupBox1.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)dataGridView).BeginInit();
+			SuspendLayout();
+			// 
+			// groupBox1
+			// 
+			groupBox1.Controls.Add( dataGridView );
+			groupBox1.Controls.Add( buttonUp );
+			groupBox1.Controls.Add( buttonDown );
+			groupBox1.Controls.Add( buttonAdd );
+			groupBox1.Controls.Add( buttonDelete );
+			groupBox1.Controls.Add( label1 );
+			groupBox1.Controls.Add( textBoxName );
+			groupBox1.Controls.Add( labelNameError );
+			groupBox1.Controls.Add( radioButtonIncome );
+			groupBox1.Controls.Add( radioButtonExpenditure );
+			groupBox1.Controls.Add( label2 );
+			groupBox1.Controls.Add( flowLayoutPanelIcon );
+			groupBox1.Location = new System.Drawing.Point( 0 , 0 );
+			groupBox1.Name = "groupBox1";
+			groupBox1.Size = new System.Drawing.Size( 368 , 246 );
+			groupBox1.TabIndex = 0;
+			groupBox1.TabStop = false;
+			groupBox1.Text = "種類";
+			// 
+			// dataGridView
+			// 
+			dataGridView.AutoGenerateColumns = false;
+			dataGridView.Columns.AddRange( new DataGridViewColumn[] { columnUse , columnIcon , columnName , columnInEx } );
+			dataGridView.Location = new System.Drawing.Point( 8 , 18 );
+			dataGridView.Name = "dataGridView";
+			dataGridView.ReadOnly = true;
+			dataGridView.RowTemplate.Height = 24;
+			dataGridView.SelectOnlyColumnName = "columnName";
+			dataGridView.Size = new System.Drawing.Size( 192 , 190 );
+			dataGridView.TabIndex = 0;
+			dataGridView.CellFormatting += new DataGridViewCellFormattingEventHandler( dataGridView_CellFormatting );
+			// 
+			// columnUse
+			// 
+			columnUse.DataPropertyName = "Use";
+			columnUse.Name = "columnUse";
+			columnUse.ToolTipText = "使用する";
+			columnUse.Width = 22;
+			// 
+			// columnIcon
+			// 
+			columnIcon.DataPropertyName = "Icon";
+			columnIcon.DefaultCellStyle.NullValue = null;
+			columnIcon.Name = "columnIcon";
+			columnIcon.Width = 24;
+			// 
+			// columnName
+			// 
+			columnName.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+			columnName.DataPropertyName = "Name";
+			columnName.Name = "columnName";
+			// 
+			// columnInEx
+			// 
+			columnInEx.DataPropertyName = "InEx";
+			columnInEx.Name = "columnInEx";
+			columnInEx.Width = 36;
+			// 
+			// buttonUp
+			// 
+			buttonUp.Location = new System.Drawing.Point( 8 , 214 );
+			buttonUp.Name = "buttonUp";
+			buttonUp.Size = new System.Drawing.Size( 60 , 23 );
+			buttonUp.TabIndex = 1;
+			buttonUp.Text = "↑上へ";
+			buttonUp.UseVisualStyleBackColor = true;
+			// 
+			// buttonDown
+			// 
+			buttonDown.Location = new System.Drawing.Point( 72 , 214 );
+			buttonDown.Name = "buttonDown";
+			buttonDown.Size = new System.Drawing.Size( 60 , 23 );
+			buttonDown.TabIndex = 2;
+			buttonDown.Text = "↓下へ";
+			buttonDown.UseVisualStyleBackColor = true;
+			// 
+			// buttonAdd
+			// 
+			buttonAdd.Location = new System.Drawing.Point( 208 , 18 );
+			buttonAdd.Name = "buttonAdd";
+			buttonAdd.Size = new System.Drawing.Size( 73 , 23 );
+			buttonAdd.TabIndex = 3;
+			buttonAdd.Text = "追加";
+			buttonAdd.UseVisualStyleBackColor = true;
+			buttonAdd.Click += new EventHandler( buttonAdd_Click );
+			// 
+			// buttonDelete
+			// 
+			buttonDelete.Location = new System.Drawing.Point( 287 , 18 );
+			buttonDelete.Name = "buttonDelete";
+			buttonDelete.Size = new System.Drawing.Size( 73 , 23 );
+			buttonDelete.TabIndex = 4;
+			buttonDelete.Text = "削除";
+			buttonDelete.UseVisualStyleBackColor = true;
+			buttonDelete.Click += new EventHandler( buttonDelete_Click );
+			// 
+			// label1
+			// 
+			label1.AutoSize = true;
+			label1.Location = new System.Drawing.Point( 208 , 54 );
+			label1.Name = "label1";
+			label1.Text = "名前";
+			// 
+			// textBoxName
+			// 
+			textBoxName.Location = new System.Drawing.Point( 208 , 69 );
+			textBoxName.Name = "textBoxName";
+			textBoxName.Size = new System.Drawing.Size( 152 , 19 );
+			textBoxName.TabIndex = 5;
+			// 
+			// labelNameError
+			// 
+			labelNameError.AutoSize = true;
+			labelNameError.ForeColor = System.Drawing.Color.Crimson;
+			labelNameError.Location = new System.Drawing.Point( 208 , 91 );
+			labelNameError.Name = "labelNameError";
+			// 
+			// radioButtonIncome
+			// 
+			radioButtonIncome.AutoSize = true;
+			radioButtonIncome.Location = new System.Drawing.Point( 208 , 108 );
+			radioButtonIncome.Name = "radioButtonIncome";
+			radioButtonIncome.Size = new System.Drawing.Size( 47 , 16 );
+			radioButtonIncome.TabIndex = 6;
+			radioButtonIncome.Text = "収入";
+			radioButtonIncome.UseVisualStyleBackColor = true;
+			// 
+			// radioButtonExpenditure
+			// 
+			radioButtonExpenditure.AutoSize = true;
+			radioButtonExpenditure.Location = new System.Drawing.Point( 264 , 108 );
+			radioButtonExpenditure.Name = "radioButtonExpenditure";
+			radioButtonExpenditure.Size = new System.Drawing.Size( 47 , 16 );
+			radioButtonExpenditure.TabIndex = 7;
+			radioButtonExpenditure.Text = "支出";
+			radioButtonExpenditure.UseVisualStyleBackColor = true;
+			// 
+			// label2
+			// 
+			label2.AutoSize = true;
+			label2.Location = new System.Drawing.Point( 208 , 134 );
+			label2.Name = "label2";
+			label2.Text = "アイコン";
+			// 
+			// flowLayoutPanelIcon
+			// 
+			flowLayoutPanelIcon.Location = new System.Drawing.Point( 206 , 149 );
+			flowLayoutPanelIcon.Name = "flowLayoutPanelIcon";
+			flowLayoutPanelIcon.Size = new System.Drawing.Size( 158 , 88 );
+			flowLayoutPanelIcon.TabIndex = 8;
+			// 
+			// UcCategorySetting
+			// 
+			AutoScaleDimensions = new System.Drawing.SizeF( 6F , 12F );
+			AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			Controls.Add( groupBox1 );
+			Name = "UcCategorySetting";
+			Size = new System.Drawing.Size( 370 , 250 );
+			groupBox1.ResumeLayout( false );
+			groupBox1.PerformLayout();
+			((System.ComponentModel.ISupportInitialize)dataGridView).EndInit();
+			ResumeLayout( false );
+
+		}
+		#endregion
+
+	}//class
+}//namespace
