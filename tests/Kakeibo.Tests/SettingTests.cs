@@ -84,6 +84,7 @@ namespace Kakeibo.Tests
 		[Fact]
 		public void OkStoresTheChangesOfEveryTabAndMarksTheListsForReload()
 		{
+			string[] credits = creditNames();
 			using(var frm = open())
 			{
 				find<TextBox>(frm, "UcAccountSetting", "textBoxName").Text = "太郎";
@@ -92,11 +93,15 @@ namespace Kakeibo.Tests
 				click(frm, "UcCategorySetting", "buttonAdd");
 				find<TextBox>(frm, "UcCategorySetting", "textBoxName").Text = "ペット";
 				find<RadioButton>(frm, "UcCategorySetting", "radioButtonIncome").Checked = true;
-				// Twice: the moved row stays current, so it moves on by two places.
-				click(frm, "UcCategorySetting", "buttonUp");
-				click(frm, "UcCategorySetting", "buttonUp");
+				// A row not stored yet has no stored place to exchange: it stays last, and the row above it stays above.
+				Assert.False(find<Button>(frm, "UcCategorySetting", "buttonUp").Enabled);
+				var grid = find<DataGridView>(frm, "UcCategorySetting", "dataGridView");
+				grid.CurrentCell = grid[2, grid.Rows.Count - 2];
+				Assert.True(find<Button>(frm, "UcCategorySetting", "buttonUp").Enabled);
+				Assert.False(find<Button>(frm, "UcCategorySetting", "buttonDown").Enabled);
 
 				selectTab(frm, "tabPageCredit");
+				click(frm, "UcCreditSetting", "buttonDown");
 				click(frm, "UcCreditSetting", "buttonAdd");
 				find<TextBox>(frm, "UcCreditSetting", "textBoxName").Text = "Visa";
 
@@ -105,25 +110,23 @@ namespace Kakeibo.Tests
 			}
 
 			Assert.Equal("太郎", new UserData(kakeibo.User.DatabaseFile).Name);
-			string[] categories = categoryNames();
-			Assert.Equal("ペット", categories[categories.Length - 3]);
+			Assert.Equal("ペット", categoryNames().Last());
 			Assert.Equal(CategoryInEx.Income, new CategoryList().SearchName("ペット").InEx);
-			Assert.Equal("Visa", creditNames().Last());
+			Assert.Equal(new[] { credits[1], credits[0] }.Concat(credits.Skip(2)).Concat(new[] { "Visa" }), creditNames());
 			Assert.True(kakeibo.NeedReloadCategory);
 			Assert.True(kakeibo.NeedReloadCredit);
 		}
 
 		[Fact]
-		public void CancelStoresNothing()
+		public void CancelStoresNoEditButAMoveIsStoredAtOnce()
 		{
 			string[] categories = categoryNames();
 			string[] credits = creditNames();
 
 			using(var frm = open(f => f.ShowCredit()))
 			{
-				click(frm, "UcCreditSetting", "buttonAdd");
-				click(frm, "UcCreditSetting", "buttonDown");
 				click(frm, "UcCreditSetting", "buttonDelete");
+				click(frm, "UcCreditSetting", "buttonAdd");
 				selectTab(frm, "tabPageCategory");
 				find<TextBox>(frm, "UcCategorySetting", "textBoxName").Text = "食べ物";
 				click(frm, "UcCategorySetting", "buttonDown");
@@ -132,9 +135,10 @@ namespace Kakeibo.Tests
 				Assert.Equal(DialogResult.Cancel, frm.DialogResult);
 			}
 
-			Assert.Equal(categories, categoryNames());
+			Assert.Equal(new[] { categories[1], categories[0] }.Concat(categories.Skip(2)), categoryNames());
 			Assert.Equal(credits, creditNames());
-			Assert.False(kakeibo.NeedReloadCategory || kakeibo.NeedReloadCredit);
+			Assert.True(kakeibo.NeedReloadCategory);
+			Assert.False(kakeibo.NeedReloadCredit);
 		}
 
 		[Fact]

@@ -93,7 +93,12 @@ namespace Kakeibo_cs.Setting
 			}
 
 			dataGridView.SetButtons( buttonUp , buttonDown );
-			dataGridView.SwapRow += ( sender , e ) => isChanged = true;
+			dataGridView.SwapRow += ( sender , e ) =>
+			{
+				// 並び順の入れ替えはすぐに保存する
+				setting.ExchangeSort( dataOf( e.SrcRowIndex ) , dataOf( e.DestRowIndex ) );
+				kakeibo.NeedReloadCategory = true;
+			};
 			dataGridView.CheckBoxMouseDown += ( sender , e ) => isChanged = true;
 			dataGridView.CurrentCellChanged += new EventHandler( dataGridView_CurrentCellChanged );
 			textBoxName.TextChanged += new EventHandler( textBoxName_TextChanged );
@@ -151,7 +156,7 @@ namespace Kakeibo_cs.Setting
 		}
 
 		/// <summary>
-		/// 設定変更の確定処理。削除してから、一覧の順に並び順を振って保存する。
+		/// 設定変更の確定処理。削除してから保存する。並び順は入れ替えたときに保存済みで、追加した行は末尾に入る。
 		/// </summary>
 		internal override void UpdateData()
 		{
@@ -169,9 +174,6 @@ namespace Kakeibo_cs.Setting
 				data.Name = (string)row["Name"];
 				data.IconName = (string)row["IconName"];
 				data.InEx = (CategoryInEx)row["InEx"];
-				// 追加(INSERT)は並び順を末尾にするので、登録してから並び順を保存する
-				if( !data.IsRegisterd ) data.Update();
-				data.Sort = i + 1;
 				data.Update();
 			}
 			kakeibo.NeedReloadCategory = true;
@@ -188,6 +190,10 @@ namespace Kakeibo_cs.Setting
 			textBoxName.Enabled = buttonDelete.Enabled = flowLayoutPanelIcon.Enabled = row != null;
 			radioButtonIncome.Enabled = radioButtonExpenditure.Enabled = false;
 			if( row == null ) return;
+			// 登録していない行は並び順を持たないので入れ替えない(追加した行は末尾に並ぶ)
+			int index = table.Rows.IndexOf( row );
+			buttonUp.Enabled = isStored( index - 1 ) && isStored( index );
+			buttonDown.Enabled = isStored( index ) && isStored( index + 1 );
 
 			isLoading = true;
 			textBoxName.Text = (string)row["Name"];
@@ -208,6 +214,19 @@ namespace Kakeibo_cs.Setting
 			{
 				((ClickImage)c).BorderStyle = (string)c.Tag == iconName ? BorderStyle.FixedSingle : BorderStyle.None;
 			}
+		}
+
+		/// <summary>
+		/// 指定した行のCategoryData。行が無ければ null
+		/// </summary>
+		private CategoryData dataOf( int rowIndex )
+		{
+			return rowIndex >= 0 && rowIndex < table.Rows.Count ? (CategoryData)table.Rows[rowIndex]["Data"] : null;
+		}
+
+		private bool isStored( int rowIndex )
+		{
+			return dataOf( rowIndex ) != null && dataOf( rowIndex ).IsRegisterd;
 		}
 
 		private void textBoxName_TextChanged( object sender , EventArgs e )

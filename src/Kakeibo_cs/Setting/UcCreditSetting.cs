@@ -72,7 +72,12 @@ namespace Kakeibo_cs.Setting
 			dataGridView.DataSource = table;
 
 			dataGridView.SetButtons( buttonUp , buttonDown );
-			dataGridView.SwapRow += ( sender , e ) => isChanged = true;
+			dataGridView.SwapRow += ( sender , e ) =>
+			{
+				// 並び順の入れ替えはすぐに保存する
+				setting.ExchangeSort( dataOf( e.SrcRowIndex ) , dataOf( e.DestRowIndex ) );
+				kakeibo.NeedReloadCredit = true;
+			};
 			dataGridView.CheckBoxMouseDown += ( sender , e ) => isChanged = true;
 			dataGridView.CurrentCellChanged += new EventHandler( dataGridView_CurrentCellChanged );
 			textBoxName.TextChanged += new EventHandler( textBoxName_TextChanged );
@@ -115,7 +120,7 @@ namespace Kakeibo_cs.Setting
 		}
 
 		/// <summary>
-		/// 設定変更の確定処理。削除してから、一覧の順に並び順を振って保存する。
+		/// 設定変更の確定処理。削除してから保存する。並び順は入れ替えたときに保存済みで、追加した行は末尾に入る。
 		/// </summary>
 		internal override void UpdateData()
 		{
@@ -131,9 +136,6 @@ namespace Kakeibo_cs.Setting
 				CreditData data = (CreditData)row["Data"];
 				data.Use = (bool)row["Use"];
 				data.Name = (string)row["Name"];
-				// 追加(INSERT)は並び順を末尾にするので、登録してから並び順を保存する
-				if( !data.IsRegisterd ) data.Update();
-				data.Sort = i + 1;
 				data.Update();
 			}
 			kakeibo.NeedReloadCredit = true;
@@ -149,10 +151,27 @@ namespace Kakeibo_cs.Setting
 			DataRow row = dataGridView.CurrentDataRow;
 			textBoxName.Enabled = buttonDelete.Enabled = row != null;
 			if( row == null ) return;
+			// 登録していない行は並び順を持たないので入れ替えない(追加した行は末尾に並ぶ)
+			int index = table.Rows.IndexOf( row );
+			buttonUp.Enabled = isStored( index - 1 ) && isStored( index );
+			buttonDown.Enabled = isStored( index ) && isStored( index + 1 );
 
 			isLoading = true;
 			textBoxName.Text = (string)row["Name"];
 			isLoading = false;
+		}
+
+		/// <summary>
+		/// 指定した行のCreditData。行が無ければ null
+		/// </summary>
+		private CreditData dataOf( int rowIndex )
+		{
+			return rowIndex >= 0 && rowIndex < table.Rows.Count ? (CreditData)table.Rows[rowIndex]["Data"] : null;
+		}
+
+		private bool isStored( int rowIndex )
+		{
+			return dataOf( rowIndex ) != null && dataOf( rowIndex ).IsRegisterd;
 		}
 
 		private void textBoxName_TextChanged( object sender , EventArgs e )
