@@ -50,7 +50,8 @@ namespace Kakeibo_cs.Lib
 		}
 		private void bgWorkerNewVersionCheck_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
-			if(!(e.Result is string))
+			// A failed check (e.g. an unusable key) has no result to read.
+			if(e.Error != null || !(e.Result is string))
 				return;
 			var outPhp = e.Result.ToString();
 			if(outPhp != null && outPhp.Length > 0 && Regex.IsMatch(outPhp, @"^[0-9.]+$"))
