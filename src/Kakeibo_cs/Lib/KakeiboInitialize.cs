@@ -32,7 +32,7 @@ namespace Kakeibo_cs.Lib
 				// InitializeRSA
 				nvc = new NameValueCollection();
 				rsa = new CryptRsa();
-				rsa.SetKeyXml("<RSAKeyValue><Modulus>YOUR_PUBLIC_KEY_MODULUS</Modulus><Exponent>AQAB</Exponent></RSAKeyValue>");
+				rsa.SetKeyXml(System.Configuration.ConfigurationManager.AppSettings["UpdatePublicKey"] ?? "<RSAKeyValue><Modulus>YOUR_PUBLIC_KEY_MODULUS</Modulus><Exponent>AQAB</Exponent></RSAKeyValue>");
 			}
 			nvc.Add(key, rsa.EncryptLongText(value));
 		}

@@ -38,7 +38,7 @@ namespace Kakeibo_cs.Lib
 		}
 		private void bgWorkerNewVersionCheck_DoWork(object sender, DoWorkEventArgs e)
 		{
-			var hd = new HttpDeveloper("http://updates.example/soft/kakeibo/newest_version");
+			var hd = new HttpDeveloper(System.Configuration.ConfigurationManager.AppSettings["UpdateUrl"] ?? "http://updates.example/soft/kakeibo/newest_version");
 			// The version and OS key are sent together as one encrypted value under the key "v".
 			var v = "version=" + MyApplication.Version + "&os=" + OsVersion.GetKey();
 			hd.addQueryString("v", v);
