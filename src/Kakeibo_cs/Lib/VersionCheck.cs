@@ -38,7 +38,7 @@ namespace Kakeibo_cs.Lib
 		}
 		private void bgWorkerNewVersionCheck_DoWork(object sender, DoWorkEventArgs e)
 		{
-			var hd = new HttpDeveloper("http://updates.example/soft/kakeibo/newest_version");
+			var hd = new HttpDeveloper(System.Configuration.ConfigurationManager.AppSettings["UpdateUrl"] ?? "http://updates.example/soft/kakeibo/newest_version");
 			// The version and OS key are sent together as one encrypted value under the key "v".
 			var v = "version=" + MyApplication.Version + "&os=" + OsVersion.GetKey();
 			hd.addQueryString("v", v);
@@ -50,7 +50,8 @@ namespace Kakeibo_cs.Lib
 		}
 		private void bgWorkerNewVersionCheck_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
-			if(!(e.Result is string))
+			// A failed check (e.g. an unusable key) has no result to read.
+			if(e.Error != null || !(e.Result is string))
 				return;
 			var outPhp = e.Result.ToString();
 			if(outPhp != null && outPhp.Length > 0 && Regex.IsMatch(outPhp, @"^[0-9.]+$"))
