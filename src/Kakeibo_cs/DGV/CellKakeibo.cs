@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace Kakeibo_cs.DGV
@@ -25,6 +26,23 @@ namespace Kakeibo_cs.DGV
             get
             {
                 return typeof(TextBoxEditingControlKakeibo);
+            }
+        }
+
+        /// <summary>
+        /// Mono's DataGridViewTextBoxCell puts in its own text box whatever EditType says; the
+        /// EditType control is put in its place.
+        /// </summary>
+        public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+        {
+            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            if (this.DataGridView.EditingControl.GetType() != this.EditType)
+            {
+                var control = (IDataGridViewEditingControl)Activator.CreateInstance(this.EditType);
+                control.EditingControlDataGridView = this.DataGridView;
+                control.EditingControlFormattedValue = initialFormattedValue;
+                typeof(DataGridView).GetProperty("EditingControlInternal", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .SetValue(this.DataGridView, control, null);
             }
         }
 

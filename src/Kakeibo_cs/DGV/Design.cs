@@ -39,6 +39,8 @@ namespace Kakeibo_cs.DGV
 
         int prevFirstDisplayedScrollingRowIndex = -1;
 
+        protected static readonly bool isMono = Type.GetType("Mono.Runtime") != null;
+
         public VScrollBar VScrollBar
         {
             get { return this.vScrollBar; }
@@ -265,6 +267,9 @@ namespace Kakeibo_cs.DGV
 
                 // 罫線を描かせないために枠線フラグ(-36)を落とす
                 DataGridViewPaintParts paintparts = e.PaintParts & ~(DataGridViewPaintParts.Background | DataGridViewPaintParts.Border | DataGridViewPaintParts.Focus);
+                // Mono draws a "missing image" mark for an image cell without a value.
+                if (e.FormattedValue == null)
+                { paintparts &= ~DataGridViewPaintParts.ContentForeground; }
 
 
                 e.Paint(e.ClipBounds, paintparts);
@@ -530,7 +535,8 @@ namespace Kakeibo_cs.DGV
 
                     // 幅が見切れていないという事は、全文表示されてるので、
                     // ToolTip表示しない
-                    if (cell.ContentBounds.Width >= strSize.Width)
+                    // (Mono gives a text cell empty ContentBounds; the cell's width is used there.)
+                    if ((isMono ? cell.Size.Width : cell.ContentBounds.Width) >= strSize.Width)
                     {
                         return;
                     }
@@ -616,6 +622,15 @@ namespace Kakeibo_cs.DGV
 
         protected override void OnPaint(PaintEventArgs e)
         {
+            // Mono's DataGridView never sets FirstDisplayedCell (nor FirstDisplayedScrollingRowIndex
+            // while scrolling); OnCellPainting reads its row, so it is taken from the top data row.
+            if (isMono && this.Columns.Count > 0)
+            {
+                int topRow = this.HitTest(1, this.ColumnHeadersHeight + 1).RowIndex;
+                if (topRow >= 0)
+                { this.FirstDisplayedCell = this[0, topRow]; }
+            }
+
             base.OnPaint(e);
 
             using (Pen p = new Pen(new SolidBrush(Kakeibo_cs.Component.ColorConst.BorderBrown)))
