@@ -55,7 +55,10 @@ namespace Kakeibo_cs
 
         protected override void Dispose(bool disposing)
         {
-            Image.Dispose();
+            // A day is disposed twice (with picCalendar and by MenuCalendar), and Mono's
+            // PictureBox has let go of its Image after the first time.
+            if (Image != null)
+                Image.Dispose();
             base.Dispose(disposing);
         }
 
