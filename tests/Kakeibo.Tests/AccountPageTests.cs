@@ -1,0 +1,164 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Kakeibo_cs;
+using Kakeibo_cs.DGV;
+using Kakeibo_cs.Lib;
+using Xunit;
+using KakeiboGrid = Kakeibo_cs.DGV.Kakeibo;
+
+namespace Kakeibo.Tests
+{
+	/// <summary>
+	/// The ledger page and the card view, shown in a form as the program does.
+	/// </summary>
+	public class AccountPageTests : LoggedInTest, IDisposable
+	{
+		readonly Form form = new Form();
+
+		public new void Dispose()
+		{
+			form.Dispose();
+			base.Dispose();
+		}
+
+		UcAccount showAccount()
+		{
+			var page = new UcAccount();
+			page.CalendarInit();
+			form.Controls.Add(page);
+			form.Show();
+			page.EnableSwitch();
+			page.Init(kakeibo, form);
+			page.SetDgvAttribute();
+			return page;
+		}
+
+		static T find<T>(Control page, string name) where T : Control
+		{
+			return (T)page.Controls.Find(name, true).Single();
+		}
+
+		/// <summary>
+		/// As a user does: enter the cell, type into its editor and leave it.
+		/// </summary>
+		static void type(KakeiboGrid dgv, DataGridViewColumn column, int row, string text)
+		{
+			dgv.CurrentCell = dgv[column.Index, row];
+			dgv.EditingControl.Text = text;
+		}
+
+		[Fact]
+		public void TypedRowIsSavedAndCountedInTheMonthAfterReload()
+		{
+			kakeibo.Date = new DateTime(2024, 5, 20);
+			var dgv = find<DataGridViewAccount>(showAccount(), "dgv");
+
+			type(dgv, dgv.ColumnDay, 0, "5");
+			type(dgv, dgv.ColumnCategory, 0, "食費");
+			type(dgv, dgv.ColumnContent, 0, "牛角");
+			type(dgv, dgv.ColumnExpenditure, 0, "4,200");
+			dgv.CurrentCell = dgv[dgv.ColumnDay.Index, 1];
+
+			AccountRow saved = new AccountMonth(new DateTime(2024, 5, 1))[0];
+			Assert.Equal("20240505", saved.Date.DateStr);
+			Assert.Equal("食費", saved.Category.Name);
+			Assert.Equal("牛角", saved.Content);
+			Assert.Equal(4200, saved.Expenditure);
+			Assert.Equal("4,200", find<Label>(showAccount(), "labelExpenditure").Text);
+		}
+
+		[Fact]
+		public void CategoryAddedInTheSettingsCanBeTypedAfterTheSwitchBack()
+		{
+			kakeibo.Date = new DateTime(2024, 8, 1);
+			UcAccount page = showAccount();
+			new CategoryData { Name = "ペット", InEx = CategoryInEx.Expenditure, Use = true }.Update();
+
+			kakeibo.NeedReloadCategory = true;
+			page.EnableSwitch();
+			var dgv = find<DataGridViewAccount>(page, "dgv");
+			type(dgv, dgv.ColumnCategory, 0, "ペット");
+			dgv.CurrentCell = dgv[dgv.ColumnContent.Index, 0];
+
+			Assert.Equal("ペット", dgv.GetData(0).Category.Name);
+		}
+
+		[Fact]
+		public void CardViewListsTheRowsPaidByCard()
+		{
+			var card = new CreditData { Name = "地元カード" };
+			card.Update();
+			var month = new AccountMonth(DateTime.Today);
+			Write(month, DateTime.Today.Day, 5, "牛角", 3000);
+			month[0].Credit = new CreditList()[card.Id];
+			month.UpdateRow(0);
+			Write(month, DateTime.Today.Day, 5, "大戸屋", 800);
+
+			var view = new UcCreditView(kakeibo);
+			form.Controls.Add(view);
+			view.Init();
+
+			var dgv = (KakeiboGrid)typeof(UcCreditView).GetField("dgv", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+			AccountRow row = dgv.GetData(0);
+			Assert.Equal("牛角", row.Content);
+			Assert.Equal(card.Id, row.Credit.Id);
+			Assert.False(dgv.GetData(1).IsRegisterd);
+			Assert.Equal("3,000", find<Label>(view, "labelTotal").Text);
+		}
+
+		[Fact]
+		public void GridRowsAreTheMonthRowsAlsoAfterSorting()
+		{
+			var written = new AccountMonth(new DateTime(2024, 6, 1));
+			Write(written, 10, 5, "牛角", 3000);
+			Write(written, 3, 5, "大戸屋", 800);
+			kakeibo.Date = new DateTime(2024, 6, 1);
+			var dgv = find<DataGridViewAccount>(showAccount(), "dgv");
+			var month = (AccountMonth)dgv.DataSource;
+
+			Assert.Same(month[1], dgv.GetData(1));
+			dgv.Sort(dgv.ColumnExpenditure, System.ComponentModel.ListSortDirection.Descending);
+			Assert.Equal(3000, dgv.GetData(0).Expenditure);
+			Assert.Same(month[0], dgv.GetData(0));
+			dgv.CurrentCell = dgv[dgv.ColumnContent.Index, 1];
+			Assert.Equal("大戸屋", dgv.CurrentData.Content);
+		}
+
+		[Fact]
+		public void ExpenditureRowSkipsItsIncomeCell()
+		{
+			kakeibo.Date = new DateTime(2024, 7, 1);
+			var dgv = find<DataGridViewAccount>(showAccount(), "dgv");
+
+			type(dgv, dgv.ColumnCategory, 0, "食費");
+			type(dgv, dgv.ColumnContent, 0, "牛角");
+			typeof(DataGridView).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(dgv, new object[] { Keys.Tab });
+
+			Assert.Equal("-", dgv[dgv.ColumnIncome.Index, 0].FormattedValue);
+			Assert.Same(dgv.ColumnExpenditure, dgv.CurrentCell.OwningColumn);
+		}
+
+		[Fact]
+		public void ContentLayerOffersEarlierContentForTheReadingBeingTyped()
+		{
+			Write(new AccountMonth(DateTime.Today), DateTime.Today.Day, 5, "吉野家", 600);
+			kakeibo.Date = DateTime.Today;
+			var dgv = find<DataGridViewAccount>(showAccount(), "dgv");
+			int blank = Enumerable.Range(0, dgv.RowCount).First(i => !dgv.GetData(i).IsRegisterd);
+			dgv.CurrentCell = dgv[dgv.ColumnContent.Index, blank];
+			var layer = (SupportLayerContent)dgv.ColumnContent.DropDownButton.SupportLayer;
+
+			layer.immInput_CompositionChanged("よしの");
+			Assert.True(layer.Visible);
+			Assert.Equal(new[] { "吉野家" }, layer.Controls.Cast<Control>().Select(c => c.Text));
+
+			((SupportLayerNodeLabel)layer.Controls[0]).ClickNode();
+			Assert.False(layer.Visible);
+			Assert.Equal("吉野家", dgv.GetData(blank).Content);
+			Assert.Equal("吉野家", dgv.EditingControl.Text);
+		}
+	}
+}
