@@ -19,7 +19,7 @@ namespace Kakeibo_cs {
 
 			var buttonOK = new Button { Text = "OK", Location = new Point(76, 68), Size = new Size(88, 23), DialogResult = DialogResult.OK };
 			this.Controls.AddRange(new Control[] {
-				new Label { Text = "私の家計簿", Location = new Point(12, 14), Size = new Size(216, 20), TextAlign = ContentAlignment.MiddleCenter, Font = new Font(this.Font.FontFamily, 12F) },
+				new Label { Text = Application.ProductName, Location = new Point(12, 14), Size = new Size(216, 20), TextAlign = ContentAlignment.MiddleCenter, Font = new Font(this.Font.FontFamily, 12F) },
 				new Label { Text = "Version " + CommonLib.MyApplication.Version, Location = new Point(12, 40), Size = new Size(216, 16), TextAlign = ContentAlignment.MiddleCenter },
 				buttonOK,
 			});
