@@ -51,6 +51,9 @@ namespace Kakeibo_cs
             dgv = new global::Kakeibo_cs.DGV.Kakeibo();
             dgv.Location = new Point(5, 55);
             dgv.Size = new Size(520, 364);
+            // Mono has already scaled the designer's controls to the font here (.NET scales them
+            // later, this grid with them), so the grid takes the scale its panel got (none yet under .NET).
+            dgv.Scale(new SizeF(panelDgv.Width / 530f, panelDgv.Height / 450f));
             dgv.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
 
             dgv.CreateColumns();
@@ -349,6 +352,9 @@ namespace Kakeibo_cs
             // The loop above stops at index 0, so panelMonthListHead with the month buttons stays.
             // Every other month item is replaced on each call.
             var monthlyUsages = accountCredit.ListMonthSum();
+            // Mono sizes this AutoSize panel, which starts a new row of fPanelLeftMenu, without
+            // that row's width, so it never wraps: its own width is given as its limit.
+            fPanelMonthList.MaximumSize = new Size(fPanelMonthList.Width, 0);
 
             foreach (var monthlyUsage in monthlyUsages)
             {
