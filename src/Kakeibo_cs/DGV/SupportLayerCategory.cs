@@ -94,6 +94,8 @@ namespace Kakeibo_cs.DGV
             p = new Point(paddingTrue + SupportLayerNodeCategory.GetCategorySize().Width * categoryColumnCount + sepalate, headerHeight);
             foreach (AccountFavoriteData data in favorite)
             {
+                // A tile shows its category's icon; a favourite saved without a category has none.
+                if (data.Category == null) continue;
                 SupportLayerNodeCategory pic = new SupportLayerNodeCategory(data);
                 pic.ShowContextMenu = showFavoriteContextMenu;
                 picInit(pic, p, data);
