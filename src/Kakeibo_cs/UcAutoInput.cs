@@ -81,8 +81,6 @@ namespace Kakeibo_cs
 			dgvAutoInput.DataBindingComplete += (s, e) => showHoliday();
 			dgvAutoInput.CurrentCellChanged += (s, e) => { if (rowChanged(dgvAutoInput, ref autoInputRow)) updateAutoInput(); };
 			dgvFavorite.CurrentCellDirtyStateChanged += dgv_CurrentCellDirtyStateChanged;
-			dgvFavorite.CellBeginEdit += (s, e) => editStartValue = dgvFavorite[e.ColumnIndex, e.RowIndex].Value;
-			dgvFavorite.CellValueChanged += (s, e) => { if (isEdited(dgvFavorite, e) && e.ColumnIndex != columnMove.Index) favorite[e.RowIndex].IsChanged = true; };
 			dgvFavorite.CurrentCellChanged += (s, e) => { if (rowChanged(dgvFavorite, ref favoriteRow)) favorite.Update(); };
 			dgvFavorite.CellMouseDown += dgvFavorite_CellMouseDown;
 			dgvFavorite.MouseUp += dgvFavorite_MouseUp;
@@ -243,7 +241,12 @@ namespace Kakeibo_cs
 			{
 				var cell = dgvAutoInput[columnHoliday.Index, i];
 				if (!autoInput[i].Holiday.Text.Equals(cell.Value))
+				{
+					// 表示するだけなので、変更の印は元に戻す
+					bool changed = autoInput[i].IsChanged;
 					cell.Value = autoInput[i].Holiday.Text;
+					autoInput[i].IsChanged = changed;
+				}
 			}
 		}
 
@@ -257,21 +260,11 @@ namespace Kakeibo_cs
 				dgv.CommitEdit(DataGridViewDataErrorContexts.Commit);
 		}
 
-		/// <summary>
-		/// データの行の値が編集前と変わったか
-		/// </summary>
-		private bool isEdited(DataGridView dgv, DataGridViewCellEventArgs e)
-		{
-			if (e.RowIndex < 0 || e.RowIndex >= ((BindingSource)dgv.DataSource).Count)
-				return false;
-			object start = editStartValue;
-			editStartValue = null;
-			return !Equals(dgv[e.ColumnIndex, e.RowIndex].Value, start);
-		}
-
 		private void dgvAutoInput_CellValueChanged(object sender, DataGridViewCellEventArgs e)
 		{
-			if (!isEdited(dgvAutoInput, e))
+			object start = editStartValue;
+			editStartValue = null;
+			if (e.RowIndex < 0 || e.RowIndex >= autoInput.Count || Equals(dgvAutoInput[e.ColumnIndex, e.RowIndex].Value, start))
 				return;
 			AutoInputData data = autoInput[e.RowIndex];
 			DataGridViewColumn column = dgvAutoInput.Columns[e.ColumnIndex];
@@ -286,13 +279,12 @@ namespace Kakeibo_cs
 						data.Holiday = new AutoInputHoliday(key);
 				}
 			}
-			// 日、休日、使用が変わったら、次回記入日を今日から決め直す
+			// 日、休日、使用が変わったら、次回記入日を今日から決め直す (変更の印はDGV.Kakeiboが付ける)
 			if (column == columnHoliday || column == dgvAutoInput.ColumnDay || column == columnUse)
 			{
 				data.NewNextInsert();
 				dgvAutoInput.InvalidateRow(e.RowIndex);
 			}
-			data.IsChanged = true;
 		}
 
 		private void dgvFavorite_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
