@@ -39,6 +39,10 @@ namespace Kakeibo_cs {
         private Component.KakeiboClickImage clickImageNextYear;
         private Panel panelRight;
 
+        // Mono's Chart is a shell that draws nothing: BeginInit, EndInit, DataBind and its
+        // collections' Add and IndexOf throw, so under Mono the chart is left out.
+        private static readonly bool isMono = Type.GetType("Mono.Runtime") != null;
+
         #region 初期化・設定
         /// <summary>
         /// Init must be called after construction: the grid and chart are only created there, not
@@ -134,6 +138,10 @@ namespace Kakeibo_cs {
             style.Format = "#,0";
             style.WrapMode = DataGridViewTriState.False;
             style.SelectionForeColor = SystemColors.ControlText;
+            // For Mono, whose DefaultCellStyle does not fill an unset font and fore colour from the
+            // grid as .NET does.
+            style.Font = this.dgvMonths.Font;
+            style.ForeColor = this.dgvMonths.ForeColor;
             this.dgvMonths.DefaultCellStyle = style;
 
             this.panelRight.SizeChanged += this.panelRight_SizeChanged;
@@ -280,6 +288,7 @@ namespace Kakeibo_cs {
         #region グラフ
         private void graphInit() {
             this.chartSum = new Chart();
+            if (isMono) return; // For Mono (see isMono).
 
             ChartArea chartArea = new ChartArea();
             ((System.ComponentModel.ISupportInitialize)(this.chartSum)).BeginInit();
@@ -334,6 +343,7 @@ namespace Kakeibo_cs {
         }
 
         private void addSeries(DataRow row) {
+            if (isMono) return; // For Mono (see isMono).
             string rowKey = this.getRowKey(row);
             // Series names must be unique in the chart, so a row already drawn is not added twice.
             if(this.chartSum.Series.IndexOf(rowKey)>=0) {
@@ -367,6 +377,7 @@ namespace Kakeibo_cs {
         }
 
         private void removeGraphSeries(string name) {
+            if (isMono) return; // For Mono (see isMono).
             int index = this.chartSum.Series.IndexOf(name);
             if (index >= 0) {
                 this.SuspendLayout();
@@ -429,6 +440,7 @@ namespace Kakeibo_cs {
         /// positive is plotted, the maximum stays 0.
         /// </summary>
         private void setGraphMaximam() {
+            if (isMono) return; // For Mono (see isMono).
             int graphMaximam = this.getGraphMaximam();
             if (graphMaximam > 0) {
                 if (graphMaximam < 10) {
