@@ -223,13 +223,13 @@ namespace Kakeibo_cs.Lib
                     }
                     else
                     {
-                        if (row["Expenditure"] is int)
+                        if (row["Expenditure"] is long)
                         {
                             incomeOrExp = (int)(long)row["Expenditure"];
                             expenditureSumRowRef[keyMonth] = (int)expenditureSumRowRef[keyMonth] + incomeOrExp;
                             profitSumRowRef[keyMonth] = (int)profitSumRowRef[keyMonth] - incomeOrExp;
                         }
-                        else if (row["Income"] is int)
+                        else if (row["Income"] is long)
                         {
                             incomeOrExp = (int)(long)row["Income"];
                             incomeSumRowRef[keyMonth] = (int)incomeSumRowRef[keyMonth] + incomeOrExp;
