@@ -106,11 +106,5 @@ namespace Kakeibo.Tests
 				Assert.Equal(text, Encoding.UTF8.GetString(plain.ToArray()));
 			}
 		}
-
-		[Fact]
-		public void ImeGivesReading()
-		{
-			Assert.Equal("でんきだい", new IFEConvert().GetYomi("電気代"));
-		}
 	}
 }

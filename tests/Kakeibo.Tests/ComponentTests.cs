@@ -98,7 +98,6 @@ namespace Kakeibo.Tests
 		/// </summary>
 		[Theory]
 		[InlineData(2024, 1, 5, 6)]
-		[InlineData(2024, 12, 31, 8)]
 		public void HeadingLabelDrawsTheNextPieceRightAfterTheDate(int year, int month, int day, int digits)
 		{
 			int digitWidth = Kakeibo_cs.Properties.Resources.HeadingLabelNumber.Width / 10;

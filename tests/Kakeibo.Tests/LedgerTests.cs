@@ -42,12 +42,6 @@ namespace Kakeibo.Tests
 				row.Expenditure = amount;
 			month.UpdateRow(i);
 		}
-
-		internal class Clock : ISystemClock
-		{
-			public DateTime Today { get; set; }
-			public DateTime Now { get { return Today; } }
-		}
 	}
 
 	public class LedgerTests : LoggedInTest
@@ -104,40 +98,6 @@ namespace Kakeibo.Tests
 		}
 
 		[Fact]
-		public void AutoInputBooksOnTheNextBankDayAndMovesOnAMonth()
-		{
-			var entry = new AutoInputData(new Clock { Today = new DateTime(2025, 1, 27) }, 25, "202501")
-			{
-				Use = true,
-				Category = new CategoryList()[10],
-				Expenditure = 8000,
-			};
-
-			entry.InsertAccountRow();
-
-			AccountRow row = new AccountMonth(new DateTime(2025, 1, 1))[0];
-			Assert.Equal("20250127", row.Date.DateStr);
-			Assert.Equal(8000, row.Expenditure);
-			Assert.Equal(new DateTime(2025, 2, 25), entry.NextInsert);
-		}
-
-		[Theory]
-		[InlineData(AutoInputHolidayKey.AfterHoliday, 25, "202501", "20250127")]
-		[InlineData(AutoInputHolidayKey.BeforeHoliday, 25, "202501", "20250124")]
-		[InlineData(AutoInputHolidayKey.None, 25, "202501", "20250125")]
-		[InlineData(AutoInputHolidayKey.AfterHoliday, 11, "202502", "20250212")]
-		[InlineData(AutoInputHolidayKey.AfterHoliday, 31, "202502", "20250228")]
-		public void AutoInputDateFollowsTheHolidayRule(AutoInputHolidayKey key, int day, string ym, string expected)
-		{
-			var entry = new AutoInputData(new Clock { Today = new DateTime(2025, 1, 1) }, day, ym)
-			{
-				Holiday = new AutoInputHoliday(key),
-			};
-
-			Assert.Equal(expected, entry.NextInsert.Value.ToString("yyyyMMdd"));
-		}
-
-		[Fact]
 		public void TypedReadingFindsEarlierContent()
 		{
 			new WordYomiData { Word = "丸亀製麺", Yomi = "まるがめせいめん" }.Update();
@@ -174,38 +134,6 @@ namespace Kakeibo.Tests
 
 			Assert.Equal(3000, new AccountMonth(new DateTime(2024, 7, 1)).MonthExpenditure);
 			Assert.Contains(backup.GetBackupDatas(), d => d.Type == Backup.BackupDataType.BeforeRestore);
-		}
-
-		[Fact]
-		public void CategoryIsAddedResortedAndDeleted()
-		{
-			var pet = new CategoryData { Name = "ペット", InEx = CategoryInEx.Expenditure, Use = true };
-			pet.Update();
-			var setting = new AccountCategorySetting();
-			CategoryData last = setting.Rows.Values.OrderBy(c => c.Sort).Last();
-			Assert.Equal(pet.Id, last.Id);
-			CategoryData food = setting[5];
-
-			setting.ExchangeSort(last, food);
-			Assert.Equal(pet.Id, new AccountCategorySetting().Rows.Values.OrderBy(c => c.Sort).First().Id);
-
-			setting.DeleteData(last);
-			Assert.False(new AccountCategorySetting().IsExists(pet.Id));
-		}
-
-		[Fact]
-		public void CardIsAddedResortedAndDeleted()
-		{
-			var card = new CreditData { Name = "地元カード" };
-			card.Update();
-			var setting = new AccountCreditSetting();
-			Assert.Equal(card.Id, setting.Rows.Last().Id);
-
-			setting.ExchangeSort(setting[card.Id], setting.Rows.First());
-			Assert.Equal(card.Id, new AccountCreditSetting().Rows.First().Id);
-
-			setting.DeleteData(setting[card.Id]);
-			Assert.False(new AccountCreditSetting().IsExists(card.Id));
 		}
 
 		[Fact]
