@@ -116,6 +116,8 @@ namespace Kakeibo_cs
         public void Init(KakeiboAppli kakeibo, Form form)
         {
             new AccountAutoInput().InsertAccountRows();
+            // 表の入力補助は種類とよく使う明細を作るときに読むので、表は前の画面が保存してから作る
+            this.createDgv();
 
             this.kakeibo = kakeibo;
             this.form = form;
@@ -413,8 +415,6 @@ namespace Kakeibo_cs
             this.toolStripMenuItemMemo.Click += this.toolStripMenuItemMemo_Click;
             this.contextMenuStripHeader = new ContextMenuStrip();
             this.contextMenuStripHeader.Items.Add(this.toolStripMenuItemMemo);
-
-            this.createDgv();
 
             this.AutoScaleDimensions = new SizeF(6F, 12F);
             this.AutoScaleMode = AutoScaleMode.Font;

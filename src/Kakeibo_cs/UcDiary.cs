@@ -392,7 +392,8 @@ namespace Kakeibo_cs
             // Width fills the panel minus the margins, e.g. InnerWidth 170 gives 170 - 3 - 3 =
             // 164.
             int width = scrollPanelSummary.InnerWidth - label.Margin.Left - label.Margin.Right;
-            label.Size = new Size(width, 12);
+            // Mono draws no text in a label not taller than its font's line; 12 fits the font on Windows.
+            label.Size = new Size(width, Math.Max(12, label.Font.Height + 1));
             label.Click += new EventHandler(this.diaryLink_Click);
             label.Tag = data.Date;
             label.AutoEllipsis = true;
@@ -402,7 +403,7 @@ namespace Kakeibo_cs
             dateLabel.Text = data.Date.ToString("yyyy年M月d日（" + CommonLib.Date.GetWeek1Str(data.Date) + "）");
             dateLabel.Margin = new Padding(0, 0, 0, 3);
             width = scrollPanelSummary.InnerWidth - dateLabel.Margin.Left - dateLabel.Margin.Right;
-            dateLabel.Size = new Size(width, 12);
+            dateLabel.Size = new Size(width, Math.Max(12, dateLabel.Font.Height + 1));
             dateLabel.ForeColor = Color.FromArgb(50, 50, 50);
             dateLabel.TextAlign = ContentAlignment.MiddleRight;
             scrollPanelSummary.Add(dateLabel);

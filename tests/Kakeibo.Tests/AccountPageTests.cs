@@ -86,6 +86,29 @@ namespace Kakeibo.Tests
 		}
 
 		[Fact]
+		public void FavoriteAddedOnTheAutoInputPageIsOfferedInTheLedgerItGoesBackTo()
+		{
+			var main = new UcMain();
+			form.Controls.Add(main);
+			form.Show();
+			main.Init(kakeibo, () => { }, restore => { }, form);
+			PageController.ShowUcAutoInput();
+			var page = (UcAutoInput)PageController.DisplayUc;
+			DataGridView favorites = page.Controls.OfType<DataGridView>().ToArray()[1];
+
+			// In the first blank row, which is left only by going back.
+			favorites.CurrentCell = favorites[0, 4];
+			favorites[1, 4].Value = new CategoryList()[5];
+			favorites[2, 4].Value = "ペットフード";
+			favorites[5, 4].Value = true;
+			page.Controls.OfType<Button>().Single().PerformClick();
+
+			var dgv = find<DataGridViewAccount>((UcAccount)PageController.DisplayUc, "dgv");
+			var layer = (SupportLayerCategory)dgv.ColumnCategory.DropDownButton.SupportLayer;
+			Assert.Contains(layer.Controls.Cast<Control>(), c => c.Tag is AccountFavoriteData && ((AccountFavoriteData)c.Tag).Content == "ペットフード");
+		}
+
+		[Fact]
 		public void CardViewListsTheRowsPaidByCard()
 		{
 			var card = new CreditData { Name = "地元カード" };

@@ -1,5 +1,9 @@
 using System;
+using System.Drawing;
 using System.Linq;
+using System.Windows.Forms;
+using Kakeibo_cs;
+using Kakeibo_cs.Component;
 using Kakeibo_cs.Lib;
 using Xunit;
 
@@ -84,6 +88,37 @@ namespace Kakeibo.Tests
 
 			Assert.True(month[0].HaveDiary);
 			Assert.False(month[1].HaveDiary);
+		}
+
+		[Fact]
+		public void DiaryPageShowsTheMonthSummaryText()
+		{
+			Save(new DateTime(2024, 10, 6), "運動会 9時から");
+			kakeibo.Date = new DateTime(2024, 10, 20);
+
+			using(var form = new Form())
+			{
+				form.Controls.Add(new UcDiary(kakeibo, new MenuCalendar()));
+				form.Show();
+				var summary = (ScrollPanel)form.Controls.Find("scrollPanelSummary", true).Single();
+				Label[] labels = summary.Controls.OfType<Label>().ToArray();
+
+				Assert.Equal(new[] { "運動会 9時から", "2024年10月6日（日）" }, labels.Select(l => l.Text));
+				Assert.All(labels, label =>
+				{
+					Bitmap drawn = draw(label);
+					label.Text = "";
+					Bitmap empty = draw(label);
+					Assert.Contains(Enumerable.Range(0, drawn.Width), x => Enumerable.Range(0, drawn.Height).Any(y => drawn.GetPixel(x, y) != empty.GetPixel(x, y)));
+				});
+			}
+		}
+
+		static Bitmap draw(Control control)
+		{
+			var bitmap = new Bitmap(control.Width, control.Height);
+			control.DrawToBitmap(bitmap, new Rectangle(Point.Empty, control.Size));
+			return bitmap;
 		}
 	}
 }
