@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using Kakeibo_cs.Component;
@@ -11,41 +10,15 @@ namespace Kakeibo_cs.Setting
 	/// 種類の設定タブ。追加・名前・アイコン・収支・使用・並び順・削除を一覧で編集し、UpdateData で
 	/// まとめて保存する。Init を表示前に呼ぶ。
 	/// </summary>
-	public class UcCategorySetting : TabUserControl
+	public class UcCategorySetting : UcListSetting<CategoryData>
 	{
-		private KakeiboAppli kakeibo;
 		private AccountCategorySetting setting;
 
-		/// <summary>一覧の内容。Data 列に元の CategoryData を持つ。</summary>
-		private DataTableSetting table;
-
-		/// <summary>OK で削除する登録済みの種類</summary>
-		private List<CategoryData> deleted = new List<CategoryData>();
-
-		/// <summary>なんらかの設定値を変更したかどうか</summary>
-		private bool isChanged;
-
-		/// <summary>選択行を入力欄に表示している最中かどうか</summary>
-		private bool isLoading;
-
-		/// <summary>
-		/// Windows フォーム デザイナの変数です。
-		/// </summary>
-		private System.ComponentModel.IContainer components;
-
 		private System.Windows.Forms.GroupBox groupBox1;
-		private DataGridViewSetting dataGridView;
 		private System.Windows.Forms.DataGridViewCheckBoxColumn columnUse;
 		private System.Windows.Forms.DataGridViewImageColumn columnIcon;
-		private System.Windows.Forms.DataGridViewTextBoxColumn columnName;
 		private System.Windows.Forms.DataGridViewTextBoxColumn columnInEx;
-		private System.Windows.Forms.Button buttonUp;
-		private System.Windows.Forms.Button buttonDown;
-		private System.Windows.Forms.Button buttonAdd;
-		private System.Windows.Forms.Button buttonDelete;
 		private System.Windows.Forms.Label label1;
-		private System.Windows.Forms.TextBox textBoxName;
-		private System.Windows.Forms.Label labelNameError;
 		private System.Windows.Forms.RadioButton radioButtonIncome;
 		private System.Windows.Forms.RadioButton radioButtonExpenditure;
 		private System.Windows.Forms.Label label2;
@@ -64,7 +37,6 @@ namespace Kakeibo_cs.Setting
 		/// <param name="kakeibo"></param>
 		internal void Init( KakeiboAppli kakeibo )
 		{
-			this.kakeibo = kakeibo;
 			setting = new AccountCategorySetting();
 
 			table = new DataTableSetting();
@@ -74,11 +46,6 @@ namespace Kakeibo_cs.Setting
 			table.Columns.Add( "InEx" , typeof( CategoryInEx ) );
 			table.Columns.Add( "IconName" , typeof( string ) );
 			table.Columns.Add( "Data" , typeof( CategoryData ) );
-			foreach( CategoryData data in setting.Rows.Values )
-			{
-				table.Rows.Add( data.Use , data.IconImage , data.Name , data.InEx , data.IconName , data );
-			}
-			dataGridView.DataSource = table;
 
 			foreach( CategoryIconImage icon in setting.IconList() )
 			{
@@ -92,18 +59,8 @@ namespace Kakeibo_cs.Setting
 				flowLayoutPanelIcon.Controls.Add( image );
 			}
 
-			dataGridView.SetButtons( buttonUp , buttonDown );
-			dataGridView.SwapRow += ( sender , e ) =>
-			{
-				// 並び順の入れ替えはすぐに保存する
-				setting.ExchangeSort( dataOf( e.SrcRowIndex ) , dataOf( e.DestRowIndex ) );
-				kakeibo.NeedReloadCategory = true;
-			};
-			dataGridView.CheckBoxMouseDown += ( sender , e ) => isChanged = true;
-			dataGridView.CurrentCellChanged += new EventHandler( dataGridView_CurrentCellChanged );
-			textBoxName.TextChanged += new EventHandler( textBoxName_TextChanged );
 			radioButtonIncome.CheckedChanged += new EventHandler( radioButtonIncome_CheckedChanged );
-			dataGridView_CurrentCellChanged( null , null );
+			initList( kakeibo , setting.Rows.Values );
 		}
 
 		/// <summary>
@@ -120,89 +77,57 @@ namespace Kakeibo_cs.Setting
 			}
 		}
 
-		/// <summary>
-		/// 選択された時
-		/// </summary>
-		internal override void SelectedTab()
+		protected override string ItemName { get { return "種類"; } }
+
+		protected override object[] rowOf( CategoryData data )
 		{
-			labelNameError.Text = null;
-			textBoxName.Focus();
-			textBoxName.SelectAll();
+			return new object[] { data.Use , data.IconImage , data.Name , data.InEx , data.IconName , data };
 		}
 
-		/// <summary>
-		/// 設定を隠す前に呼ばれる。falseを返すと現在の画面にとどまる。
-		/// </summary>
-		internal override bool DeselectingTab()
+		protected override CategoryData newData()
 		{
-			return Submiting();
+			CategoryData data = new CategoryData();
+			data.Name = "新しい種類";
+			data.InEx = CategoryInEx.Expenditure;
+			data.Use = true;
+			return data;
 		}
 
-		/// <summary>
-		/// OKボタンなどが押されたとき呼ばれる。名前が空の種類があれば、その行を選んで false を返す。
-		/// </summary>
-		internal override bool Submiting()
+		protected override bool isRegisterd( CategoryData data ) { return data.IsRegisterd; }
+
+		protected override bool isUsed( CategoryData data )
 		{
-			for( int i = 0 ; i < table.Rows.Count ; i++ )
-			{
-				if( ((string)table.Rows[i]["Name"]).Trim().Length == 0 )
-				{
-					dataGridView.CurrentCell = dataGridView[ columnName.Index , i ];
-					labelNameError.Text = "名前を入力してください。";
-					return false;
-				}
-			}
-			return true;
+			return setting.IsCategoryUsedInAccount( data ) || AccountFavorite.IsCategoryUsed( data );
 		}
 
-		/// <summary>
-		/// 設定変更の確定処理。削除してから保存する。並び順は入れ替えたときに保存済みで、追加した行は末尾に入る。
-		/// </summary>
-		internal override void UpdateData()
-		{
-			if( !isChanged ) return;
+		protected override void exchangeSort( CategoryData data1 , CategoryData data2 ) { setting.ExchangeSort( data1 , data2 ); }
 
-			foreach( CategoryData data in deleted )
-			{
-				setting.DeleteData( data );
-			}
-			for( int i = 0 ; i < table.Rows.Count ; i++ )
-			{
-				DataRow row = table.Rows[i];
-				CategoryData data = (CategoryData)row["Data"];
-				data.Use = (bool)row["Use"];
-				data.Name = (string)row["Name"];
-				data.IconName = (string)row["IconName"];
-				data.InEx = (CategoryInEx)row["InEx"];
-				data.Update();
-			}
-			kakeibo.NeedReloadCategory = true;
+		protected override void deleteData( CategoryData data ) { setting.DeleteData( data ); }
+
+		protected override void store( DataRow row , CategoryData data )
+		{
+			data.Use = (bool)row["Use"];
+			data.Name = (string)row["Name"];
+			data.IconName = (string)row["IconName"];
+			data.InEx = (CategoryInEx)row["InEx"];
+			data.Update();
 		}
 
+		protected override void markReload() { kakeibo.NeedReloadCategory = true; }
+
 		/// <summary>
-		/// 選択行が変わったとき、その種類を入力欄に表示する
+		/// 選択行の収支とアイコンを表示する
 		/// </summary>
-		private void dataGridView_CurrentCellChanged( object sender , EventArgs e )
+		protected override void showRow( DataRow row )
 		{
-			// 行の移動・削除の途中は、現在行がまだデータ行を持たない
-			if( dataGridView.CurrentRow != null && dataGridView.CurrentRow.DataBoundItem == null ) return;
-			DataRow row = dataGridView.CurrentDataRow;
-			textBoxName.Enabled = buttonDelete.Enabled = flowLayoutPanelIcon.Enabled = row != null;
+			flowLayoutPanelIcon.Enabled = row != null;
 			radioButtonIncome.Enabled = radioButtonExpenditure.Enabled = false;
 			if( row == null ) return;
-			// 登録していない行は並び順を持たないので入れ替えない(追加した行は末尾に並ぶ)
-			int index = table.Rows.IndexOf( row );
-			buttonUp.Enabled = isStored( index - 1 ) && isStored( index );
-			buttonDown.Enabled = isStored( index ) && isStored( index + 1 );
-
-			isLoading = true;
-			textBoxName.Text = (string)row["Name"];
 			radioButtonIncome.Checked = (CategoryInEx)row["InEx"] == CategoryInEx.Income;
 			radioButtonExpenditure.Checked = !radioButtonIncome.Checked;
 			// 登録済みの種類の収支は保存されない(CategoryData.Update)ので、追加した種類だけ選べる
 			radioButtonIncome.Enabled = radioButtonExpenditure.Enabled = !((CategoryData)row["Data"]).IsRegisterd;
 			showIcon( (string)row["IconName"] );
-			isLoading = false;
 		}
 
 		/// <summary>
@@ -214,27 +139,6 @@ namespace Kakeibo_cs.Setting
 			{
 				((ClickImage)c).BorderStyle = (string)c.Tag == iconName ? BorderStyle.FixedSingle : BorderStyle.None;
 			}
-		}
-
-		/// <summary>
-		/// 指定した行のCategoryData。行が無ければ null
-		/// </summary>
-		private CategoryData dataOf( int rowIndex )
-		{
-			return rowIndex >= 0 && rowIndex < table.Rows.Count ? (CategoryData)table.Rows[rowIndex]["Data"] : null;
-		}
-
-		private bool isStored( int rowIndex )
-		{
-			return dataOf( rowIndex ) != null && dataOf( rowIndex ).IsRegisterd;
-		}
-
-		private void textBoxName_TextChanged( object sender , EventArgs e )
-		{
-			if( isLoading || dataGridView.CurrentDataRow == null ) return;
-			dataGridView.CurrentDataRow["Name"] = textBoxName.Text;
-			labelNameError.Text = null;
-			isChanged = true;
 		}
 
 		private void radioButtonIncome_CheckedChanged( object sender , EventArgs e )
@@ -254,44 +158,6 @@ namespace Kakeibo_cs.Setting
 			isChanged = true;
 		}
 
-		/// <summary>
-		/// 追加ボタン 新しい種類を末尾に加えて、名前を入力できるようにする
-		/// </summary>
-		private void buttonAdd_Click( object sender , EventArgs e )
-		{
-			CategoryData data = new CategoryData();
-			data.Name = "新しい種類";
-			data.InEx = CategoryInEx.Expenditure;
-			data.Use = true;
-			table.Rows.Add( data.Use , data.IconImage , data.Name , data.InEx , data.IconName , data );
-			dataGridView.CurrentCell = dataGridView[ columnName.Index , table.Rows.Count - 1 ];
-			isChanged = true;
-			textBoxName.Focus();
-			textBoxName.SelectAll();
-		}
-
-		/// <summary>
-		/// 削除ボタン 家計簿やよく使うで使われている種類は、確認してから削除する
-		/// </summary>
-		private void buttonDelete_Click( object sender , EventArgs e )
-		{
-			DataRow row = dataGridView.CurrentDataRow;
-			if( row == null ) return;
-			CategoryData data = (CategoryData)row["Data"];
-			if( data.IsRegisterd )
-			{
-				if( setting.IsCategoryUsedInAccount( data ) || AccountFavorite.IsCategoryUsed( data ) )
-				{
-					string message = "「" + row["Name"] + "」は使われています。\r\n削除すると、家計簿のこの種類は空欄になります。\r\n削除しますか？";
-					if( MessageForm.Show( message , "種類の削除" , MessageBoxButtons.OKCancel , this ) != DialogResult.OK ) return;
-				}
-				deleted.Add( data );
-			}
-			table.Rows.Remove( row );
-			dataGridView_CurrentCellChanged( null , null );
-			isChanged = true;
-		}
-
 		private void dataGridView_CellFormatting( object sender , DataGridViewCellFormattingEventArgs e )
 		{
 			if( e.ColumnIndex == columnInEx.Index && e.Value != null )
@@ -301,22 +167,6 @@ namespace Kakeibo_cs.Setting
 			}
 		}
 
-
-		/// <summary>
-		/// 使用されているリソースに後処理を実行します。
-		/// </summary>
-		/// <param name="disposing">マネージ リソースが dispose される場合は true、dispose されない場合は false</param>
-		protected override void Dispose( bool disposing )
-		{
-			if( disposing )
-			{
-				if(components != null)
-				{
-					components.Dispose();
-				}
-			}
-			base.Dispose( disposing );
-		}
 
 		#region コンポーネント デザイナで生成されたコード 
 		/// <summary>

@@ -1,8 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using Kakeibo_cs.Component;
 using Kakeibo_cs.Lib;
 
 namespace Kakeibo_cs.Setting
@@ -11,39 +9,13 @@ namespace Kakeibo_cs.Setting
 	/// カードの設定タブ。追加・名前・使用・並び順・削除を一覧で編集し、UpdateData でまとめて保存
 	/// する。Init を表示前に呼ぶ。
 	/// </summary>
-	public class UcCreditSetting : TabUserControl
+	public class UcCreditSetting : UcListSetting<CreditData>
 	{
-		private KakeiboAppli kakeibo;
 		private AccountCreditSetting setting;
 
-		/// <summary>一覧の内容。Data 列に元の CreditData を持つ。</summary>
-		private DataTableSetting table;
-
-		/// <summary>OK で削除する登録済みのカード</summary>
-		private List<CreditData> deleted = new List<CreditData>();
-
-		/// <summary>なんらかの設定値を変更したかどうか</summary>
-		private bool isChanged;
-
-		/// <summary>選択行を入力欄に表示している最中かどうか</summary>
-		private bool isLoading;
-
-		/// <summary>
-		/// Windows フォーム デザイナの変数です。
-		/// </summary>
-		private System.ComponentModel.IContainer components;
-
 		private System.Windows.Forms.GroupBox groupBox1;
-		private DataGridViewSetting dataGridView;
 		private System.Windows.Forms.DataGridViewCheckBoxColumn columnUse;
-		private System.Windows.Forms.DataGridViewTextBoxColumn columnName;
-		private System.Windows.Forms.Button buttonUp;
-		private System.Windows.Forms.Button buttonDown;
-		private System.Windows.Forms.Button buttonAdd;
-		private System.Windows.Forms.Button buttonDelete;
 		private System.Windows.Forms.Label label1;
-		private System.Windows.Forms.TextBox textBoxName;
-		private System.Windows.Forms.Label labelNameError;
 
 
 		public UcCreditSetting()
@@ -58,182 +30,48 @@ namespace Kakeibo_cs.Setting
 		/// <param name="kakeibo"></param>
 		internal void Init( KakeiboAppli kakeibo )
 		{
-			this.kakeibo = kakeibo;
 			setting = new AccountCreditSetting();
 
 			table = new DataTableSetting();
 			table.Columns.Add( "Use" , typeof( bool ) );
 			table.Columns.Add( "Name" , typeof( string ) );
 			table.Columns.Add( "Data" , typeof( CreditData ) );
-			foreach( CreditData data in setting.Rows )
-			{
-				table.Rows.Add( data.Use , data.Name , data );
-			}
-			dataGridView.DataSource = table;
-
-			dataGridView.SetButtons( buttonUp , buttonDown );
-			dataGridView.SwapRow += ( sender , e ) =>
-			{
-				// 並び順の入れ替えはすぐに保存する
-				setting.ExchangeSort( dataOf( e.SrcRowIndex ) , dataOf( e.DestRowIndex ) );
-				kakeibo.NeedReloadCredit = true;
-			};
-			dataGridView.CheckBoxMouseDown += ( sender , e ) => isChanged = true;
-			dataGridView.CurrentCellChanged += new EventHandler( dataGridView_CurrentCellChanged );
-			textBoxName.TextChanged += new EventHandler( textBoxName_TextChanged );
-			dataGridView_CurrentCellChanged( null , null );
+			initList( kakeibo , setting.Rows );
 		}
 
-		/// <summary>
-		/// 選択された時
-		/// </summary>
-		internal override void SelectedTab()
+		protected override string ItemName { get { return "カード"; } }
+
+		protected override object[] rowOf( CreditData data )
 		{
-			labelNameError.Text = null;
-			textBoxName.Focus();
-			textBoxName.SelectAll();
+			return new object[] { data.Use , data.Name , data };
 		}
 
-		/// <summary>
-		/// 設定を隠す前に呼ばれる。falseを返すと現在の画面にとどまる。
-		/// </summary>
-		internal override bool DeselectingTab()
-		{
-			return Submiting();
-		}
-
-		/// <summary>
-		/// OKボタンなどが押されたとき呼ばれる。名前が空のカードがあれば、その行を選んで false を返す。
-		/// </summary>
-		internal override bool Submiting()
-		{
-			for( int i = 0 ; i < table.Rows.Count ; i++ )
-			{
-				if( ((string)table.Rows[i]["Name"]).Trim().Length == 0 )
-				{
-					dataGridView.CurrentCell = dataGridView[ columnName.Index , i ];
-					labelNameError.Text = "名前を入力してください。";
-					return false;
-				}
-			}
-			return true;
-		}
-
-		/// <summary>
-		/// 設定変更の確定処理。削除してから保存する。並び順は入れ替えたときに保存済みで、追加した行は末尾に入る。
-		/// </summary>
-		internal override void UpdateData()
-		{
-			if( !isChanged ) return;
-
-			foreach( CreditData data in deleted )
-			{
-				setting.DeleteData( data );
-			}
-			for( int i = 0 ; i < table.Rows.Count ; i++ )
-			{
-				DataRow row = table.Rows[i];
-				CreditData data = (CreditData)row["Data"];
-				data.Use = (bool)row["Use"];
-				data.Name = (string)row["Name"];
-				data.Update();
-			}
-			kakeibo.NeedReloadCredit = true;
-		}
-
-		/// <summary>
-		/// 選択行が変わったとき、そのカードを入力欄に表示する
-		/// </summary>
-		private void dataGridView_CurrentCellChanged( object sender , EventArgs e )
-		{
-			// 行の移動・削除の途中は、現在行がまだデータ行を持たない
-			if( dataGridView.CurrentRow != null && dataGridView.CurrentRow.DataBoundItem == null ) return;
-			DataRow row = dataGridView.CurrentDataRow;
-			textBoxName.Enabled = buttonDelete.Enabled = row != null;
-			if( row == null ) return;
-			// 登録していない行は並び順を持たないので入れ替えない(追加した行は末尾に並ぶ)
-			int index = table.Rows.IndexOf( row );
-			buttonUp.Enabled = isStored( index - 1 ) && isStored( index );
-			buttonDown.Enabled = isStored( index ) && isStored( index + 1 );
-
-			isLoading = true;
-			textBoxName.Text = (string)row["Name"];
-			isLoading = false;
-		}
-
-		/// <summary>
-		/// 指定した行のCreditData。行が無ければ null
-		/// </summary>
-		private CreditData dataOf( int rowIndex )
-		{
-			return rowIndex >= 0 && rowIndex < table.Rows.Count ? (CreditData)table.Rows[rowIndex]["Data"] : null;
-		}
-
-		private bool isStored( int rowIndex )
-		{
-			return dataOf( rowIndex ) != null && dataOf( rowIndex ).IsRegisterd;
-		}
-
-		private void textBoxName_TextChanged( object sender , EventArgs e )
-		{
-			if( isLoading || dataGridView.CurrentDataRow == null ) return;
-			dataGridView.CurrentDataRow["Name"] = textBoxName.Text;
-			labelNameError.Text = null;
-			isChanged = true;
-		}
-
-		/// <summary>
-		/// 追加ボタン 新しいカードを末尾に加えて、名前を入力できるようにする
-		/// </summary>
-		private void buttonAdd_Click( object sender , EventArgs e )
+		protected override CreditData newData()
 		{
 			CreditData data = new CreditData();
 			data.Name = "新しいカード";
-			table.Rows.Add( data.Use , data.Name , data );
-			dataGridView.CurrentCell = dataGridView[ columnName.Index , table.Rows.Count - 1 ];
-			isChanged = true;
-			textBoxName.Focus();
-			textBoxName.SelectAll();
+			return data;
 		}
 
-		/// <summary>
-		/// 削除ボタン 家計簿やよく使うで使われているカードは、確認してから削除する
-		/// </summary>
-		private void buttonDelete_Click( object sender , EventArgs e )
+		protected override bool isRegisterd( CreditData data ) { return data.IsRegisterd; }
+
+		protected override bool isUsed( CreditData data )
 		{
-			DataRow row = dataGridView.CurrentDataRow;
-			if( row == null ) return;
-			CreditData data = (CreditData)row["Data"];
-			if( data.IsRegisterd )
-			{
-				if( setting.IsCategoryUsedInAccount( data ) || AccountFavorite.IsCreditUsed( data ) )
-				{
-					string message = "「" + row["Name"] + "」は使われています。\r\n削除すると、家計簿のこのカードは空欄になります。\r\n削除しますか？";
-					if( MessageForm.Show( message , "カードの削除" , MessageBoxButtons.OKCancel , this ) != DialogResult.OK ) return;
-				}
-				deleted.Add( data );
-			}
-			table.Rows.Remove( row );
-			dataGridView_CurrentCellChanged( null , null );
-			isChanged = true;
+			return setting.IsCategoryUsedInAccount( data ) || AccountFavorite.IsCreditUsed( data );
 		}
 
+		protected override void exchangeSort( CreditData data1 , CreditData data2 ) { setting.ExchangeSort( data1 , data2 ); }
 
-		/// <summary>
-		/// 使用されているリソースに後処理を実行します。
-		/// </summary>
-		/// <param name="disposing">マネージ リソースが dispose される場合は true、dispose されない場合は false</param>
-		protected override void Dispose( bool disposing )
+		protected override void deleteData( CreditData data ) { setting.DeleteData( data ); }
+
+		protected override void store( DataRow row , CreditData data )
 		{
-			if( disposing )
-			{
-				if(components != null)
-				{
-					components.Dispose();
-				}
-			}
-			base.Dispose( disposing );
+			data.Use = (bool)row["Use"];
+			data.Name = (string)row["Name"];
+			data.Update();
 		}
+
+		protected override void markReload() { kakeibo.NeedReloadCredit = true; }
 
 		#region コンポーネント デザイナで生成されたコード 
 		/// <summary>
