@@ -38,6 +38,13 @@ namespace Kakeibo_cs
         private Label labelProfit;
         private ContextMenuStrip contextMenuStripHeader;
         private ToolStripMenuItem toolStripMenuItemMemo;
+        private ContextMenuStrip contextMenuStripRow;
+        private ToolStripMenuItem toolStripMenuItemInsert;
+        private ToolStripMenuItem toolStripMenuItemDelete;
+        /// <summary>
+        /// 行のメニューを開いた行
+        /// </summary>
+        private int menuRowIndex;
 
         public UcAccount()
         {
@@ -204,9 +211,10 @@ namespace Kakeibo_cs
             {
                 this.SaveWhenLeave();
                 this.month = new AccountMonth(CommonLib.Date.BeginingOfMonth(date));
+                // 日付の列の曜日は、表が新しい月を読む前にその月にしておく
+                this.dgv.ColumnDay.Date = this.month.Date;
                 this.dgv.DataSource = this.month;
                 this.month.FillSpaceRow(this.dgv.FillLines);
-                this.dgv.ColumnDay.Date = this.month.Date;
 
                 this.headingLabelDate.DrawInit();
                 this.headingLabelDate.DrawYm(this.month.Date);
@@ -313,14 +321,48 @@ namespace Kakeibo_cs
         }
 
         /// <summary>
-        /// 列の見出しの右クリックで、備考を出すかどうかを選ぶ
+        /// 列の見出しの右クリックで、備考を出すかどうかを選ぶ。行の右クリックで、行の挿入と削除を選ぶ。
         /// </summary>
         private void dgv_MouseUp(object sender, MouseEventArgs e)
         {
-            if (e.Button != MouseButtons.Right || this.dgv.HitTest(e.X, e.Y).Type != DataGridViewHitTestType.ColumnHeader)
+            if (e.Button != MouseButtons.Right)
                 return;
-            this.toolStripMenuItemMemo.Checked = this.dgv.ColumnMemo.Visible;
-            this.contextMenuStripHeader.Show(this.dgv, e.Location);
+            DataGridView.HitTestInfo hit = this.dgv.HitTest(e.X, e.Y);
+            if (hit.Type == DataGridViewHitTestType.ColumnHeader)
+            {
+                this.toolStripMenuItemMemo.Checked = this.dgv.ColumnMemo.Visible;
+                this.contextMenuStripHeader.Show(this.dgv, e.Location);
+            }
+            else if (hit.Type == DataGridViewHitTestType.Cell)
+            {
+                this.menuRowIndex = hit.RowIndex;
+                this.contextMenuStripRow.Show(this.dgv, e.Location);
+            }
+        }
+
+        /// <summary>
+        /// 開いた行の上に空行を入れ、その日付のセルに移る
+        /// </summary>
+        private void toolStripMenuItemInsert_Click(object sender, EventArgs e)
+        {
+            // セルを離れて編集中の行を書き込んでから行を変える (EditOnEnter の表はセルの編集を続け、行が動くとその値を別の行に書く)
+            this.dgv.CurrentCell = null;
+            this.month.AddRowAt(this.menuRowIndex);
+            this.dgv.CurrentCell = this.dgv[this.dgv.ColumnDay.Index, this.menuRowIndex];
+        }
+
+        /// <summary>
+        /// 開いた行をデータベースと表から消し、合計とカレンダーの印を直す
+        /// </summary>
+        private void toolStripMenuItemDelete_Click(object sender, EventArgs e)
+        {
+            this.dgv.CurrentCell = null;
+            AccountRow row = this.month[this.menuRowIndex];
+            if (row.Day != null && this.month.RemoveDay((int)row.Day, row) == 0)
+                this.menuCalendar.ClearMark((int)row.Day);
+            this.month.RemoveRowAt(this.menuRowIndex);
+            this.showTotal();
+            this.dgv.CurrentCell = this.dgv[this.dgv.ColumnDay.Index, Math.Min(this.menuRowIndex, this.dgv.RowCount - 1)];
         }
 
         private void toolStripMenuItemMemo_Click(object sender, EventArgs e)
@@ -416,6 +458,13 @@ namespace Kakeibo_cs
             this.contextMenuStripHeader = new ContextMenuStrip();
             this.contextMenuStripHeader.Items.Add(this.toolStripMenuItemMemo);
 
+            this.toolStripMenuItemInsert = new ToolStripMenuItem("行を挿入");
+            this.toolStripMenuItemInsert.Click += this.toolStripMenuItemInsert_Click;
+            this.toolStripMenuItemDelete = new ToolStripMenuItem("行を削除");
+            this.toolStripMenuItemDelete.Click += this.toolStripMenuItemDelete_Click;
+            this.contextMenuStripRow = new ContextMenuStrip();
+            this.contextMenuStripRow.Items.AddRange(new ToolStripItem[] { this.toolStripMenuItemInsert, this.toolStripMenuItemDelete });
+
             this.AutoScaleDimensions = new SizeF(6F, 12F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.Controls.Add(this.panelMain);
@@ -428,7 +477,10 @@ namespace Kakeibo_cs
         protected override void Dispose(bool disposing)
         {
             if (disposing)
+            {
                 this.contextMenuStripHeader.Dispose();
+                this.contextMenuStripRow.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -132,6 +132,35 @@ namespace Kakeibo.Tests
 		}
 
 		[Fact]
+		public void RowDeletedFromItsMenuLeavesTheGridTheDatabaseTheCardAndTheTotals()
+		{
+			var card = new CreditData { Name = "地元カード" };
+			card.Update();
+			var written = new AccountMonth(new DateTime(2024, 9, 1));
+			Write(written, 3, 5, "牛角", 3000);
+			written[0].Credit = written.Credit[card.Id];
+			written.UpdateRow(0);
+			Write(written, 9, 5, "大戸屋", 800);
+			kakeibo.Date = new DateTime(2024, 9, 1);
+			UcAccount page = showAccount();
+			var dgv = find<DataGridViewAccount>(page, "dgv");
+			// Mono's right click enters the cell, whose editor then still holds the deleted row's text.
+			dgv.CurrentCell = dgv[dgv.ColumnContent.Index, 0];
+
+			System.Drawing.Rectangle cell = dgv.GetCellDisplayRectangle(dgv.ColumnContent.Index, 0, false);
+			typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(dgv, new object[] { new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0) });
+			var menu = (ContextMenuStrip)typeof(UcAccount).GetField("contextMenuStripRow", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+			menu.Items.Cast<ToolStripItem>().Single(i => i.Text == "行を削除").PerformClick();
+			dgv.CurrentCell = dgv[dgv.ColumnContent.Index, 3];
+
+			Assert.Equal("大戸屋", dgv.GetData(0).Content);
+			Assert.Equal(new[] { "大戸屋" }, new AccountMonth(new DateTime(2024, 9, 1)).Cast<AccountRow>().Where(r => r.IsRegisterd).Select(r => r.Content));
+			Assert.DoesNotContain(new AccountCredit(card, new DateTime(2024, 9, 1), AccountCredit.ConstractFlag.NotYetConfirmOnly).Cast<AccountRow>(), r => r.IsRegisterd);
+			Assert.Equal("800", find<Label>(page, "labelExpenditure").Text);
+		}
+
+		[Fact]
 		public void GridRowsAreTheMonthRowsAlsoAfterSorting()
 		{
 			var written = new AccountMonth(new DateTime(2024, 6, 1));
