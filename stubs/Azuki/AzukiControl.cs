@@ -23,6 +23,7 @@ namespace Sgry.Azuki.WinForms
             this.WordWrap = true;
             this.AcceptsReturn = true;
             this.ScrollBars = ScrollBars.Vertical;
+            this.MaxLength = 0;     // no limit of its own (a text box stops at 32,767)
             this.ClearHistory();
         }
 
@@ -79,6 +80,20 @@ namespace Sgry.Azuki.WinForms
             this.history.Clear();
             this.history.Add(new KeyValuePair<string, int>(this.Text, this.SelectionStart));
             this.historyIndex = 0;
+        }
+
+        /// <summary>
+        /// Text set from code leaves the caret at the start with nothing selected
+        /// (a text box would select it all when it is then focused from code).
+        /// </summary>
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                base.Text = value;
+                this.Select(0, 0);
+            }
         }
 
         public ColorScheme ColorScheme { get; set; }
