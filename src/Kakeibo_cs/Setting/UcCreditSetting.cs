@@ -15,7 +15,6 @@ namespace Kakeibo_cs.Setting
 
 		private System.Windows.Forms.GroupBox groupBox1;
 		private System.Windows.Forms.DataGridViewCheckBoxColumn columnUse;
-		private System.Windows.Forms.Label label1;
 
 
 		public UcCreditSetting()
@@ -85,13 +84,6 @@ namespace Kakeibo_cs.Setting
 			dataGridView = new DataGridViewSetting();
 			columnUse = new DataGridViewCheckBoxColumn();
 			columnName = new DataGridViewTextBoxColumn();
-			buttonUp = new Button();
-			buttonDown = new Button();
-			buttonAdd = new Button();
-			buttonDelete = new Button();
-			label1 = new Label();
-			textBoxName = new TextBox();
-			labelNameError = new Label();
 			groupBox1.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)dataGridView).BeginInit();
 			SuspendLayout();
@@ -99,13 +91,7 @@ namespace Kakeibo_cs.Setting
 			// groupBox1
 			// 
 			groupBox1.Controls.Add( dataGridView );
-			groupBox1.Controls.Add( buttonUp );
-			groupBox1.Controls.Add( buttonDown );
-			groupBox1.Controls.Add( buttonAdd );
-			groupBox1.Controls.Add( buttonDelete );
-			groupBox1.Controls.Add( label1 );
-			groupBox1.Controls.Add( textBoxName );
-			groupBox1.Controls.Add( labelNameError );
+			addListControls( groupBox1 );
 			groupBox1.Location = new System.Drawing.Point( 0 , 0 );
 			groupBox1.Name = "groupBox1";
 			groupBox1.Size = new System.Drawing.Size( 368 , 246 );
@@ -136,65 +122,6 @@ namespace Kakeibo_cs.Setting
 			columnName.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
 			columnName.DataPropertyName = "Name";
 			columnName.Name = "columnName";
-			// 
-			// buttonUp
-			// 
-			buttonUp.Location = new System.Drawing.Point( 8 , 214 );
-			buttonUp.Name = "buttonUp";
-			buttonUp.Size = new System.Drawing.Size( 60 , 23 );
-			buttonUp.TabIndex = 1;
-			buttonUp.Text = "↑上へ";
-			buttonUp.UseVisualStyleBackColor = true;
-			// 
-			// buttonDown
-			// 
-			buttonDown.Location = new System.Drawing.Point( 72 , 214 );
-			buttonDown.Name = "buttonDown";
-			buttonDown.Size = new System.Drawing.Size( 60 , 23 );
-			buttonDown.TabIndex = 2;
-			buttonDown.Text = "↓下へ";
-			buttonDown.UseVisualStyleBackColor = true;
-			// 
-			// buttonAdd
-			// 
-			buttonAdd.Location = new System.Drawing.Point( 208 , 18 );
-			buttonAdd.Name = "buttonAdd";
-			buttonAdd.Size = new System.Drawing.Size( 73 , 23 );
-			buttonAdd.TabIndex = 3;
-			buttonAdd.Text = "追加";
-			buttonAdd.UseVisualStyleBackColor = true;
-			buttonAdd.Click += new EventHandler( buttonAdd_Click );
-			// 
-			// buttonDelete
-			// 
-			buttonDelete.Location = new System.Drawing.Point( 287 , 18 );
-			buttonDelete.Name = "buttonDelete";
-			buttonDelete.Size = new System.Drawing.Size( 73 , 23 );
-			buttonDelete.TabIndex = 4;
-			buttonDelete.Text = "削除";
-			buttonDelete.UseVisualStyleBackColor = true;
-			buttonDelete.Click += new EventHandler( buttonDelete_Click );
-			// 
-			// label1
-			// 
-			label1.AutoSize = true;
-			label1.Location = new System.Drawing.Point( 208 , 54 );
-			label1.Name = "label1";
-			label1.Text = "名前";
-			// 
-			// textBoxName
-			// 
-			textBoxName.Location = new System.Drawing.Point( 208 , 69 );
-			textBoxName.Name = "textBoxName";
-			textBoxName.Size = new System.Drawing.Size( 152 , 19 );
-			textBoxName.TabIndex = 5;
-			// 
-			// labelNameError
-			// 
-			labelNameError.AutoSize = true;
-			labelNameError.ForeColor = System.Drawing.Color.Crimson;
-			labelNameError.Location = new System.Drawing.Point( 208 , 91 );
-			labelNameError.Name = "labelNameError";
 			// 
 			// UcCreditSetting
 			// 

@@ -9,7 +9,7 @@ namespace Kakeibo_cs.Setting
 {
 	/// <summary>
 	/// 一覧で編集する設定タブ(種類・カード)の共通部分。追加・名前・使用・並び順・削除を一覧で編集し、
-	/// UpdateData でまとめて保存する。コントロールは派生クラスの InitializeComponent が作る。
+	/// UpdateData でまとめて保存する。コントロールは派生クラスの InitializeComponent が作り、一覧の操作のボタンと名前の入力欄は addListControls が作る。
 	/// </summary>
 	public abstract class UcListSetting<T> : TabUserControl where T : class
 	{
@@ -225,6 +225,86 @@ namespace Kakeibo_cs.Setting
 			table.Rows.Remove( row );
 			dataGridView_CurrentCellChanged( null , null );
 			isChanged = true;
+		}
+
+		/// <summary>
+		/// 一覧の上へ・下へ、追加・削除のボタンと名前の入力欄を作り、一覧の後に groupBox へ置く (どのタブも同じ配置)
+		/// </summary>
+		protected void addListControls( GroupBox groupBox )
+		{
+			buttonUp = new Button();
+			buttonDown = new Button();
+			buttonAdd = new Button();
+			buttonDelete = new Button();
+			Label label1 = new Label();
+			textBoxName = new TextBox();
+			labelNameError = new Label();
+			groupBox.Controls.Add( buttonUp );
+			groupBox.Controls.Add( buttonDown );
+			groupBox.Controls.Add( buttonAdd );
+			groupBox.Controls.Add( buttonDelete );
+			groupBox.Controls.Add( label1 );
+			groupBox.Controls.Add( textBoxName );
+			groupBox.Controls.Add( labelNameError );
+			// 
+			// buttonUp
+			// 
+			buttonUp.Location = new System.Drawing.Point( 8 , 214 );
+			buttonUp.Name = "buttonUp";
+			buttonUp.Size = new System.Drawing.Size( 60 , 23 );
+			buttonUp.TabIndex = 1;
+			buttonUp.Text = "↑上へ";
+			buttonUp.UseVisualStyleBackColor = true;
+			// 
+			// buttonDown
+			// 
+			buttonDown.Location = new System.Drawing.Point( 72 , 214 );
+			buttonDown.Name = "buttonDown";
+			buttonDown.Size = new System.Drawing.Size( 60 , 23 );
+			buttonDown.TabIndex = 2;
+			buttonDown.Text = "↓下へ";
+			buttonDown.UseVisualStyleBackColor = true;
+			// 
+			// buttonAdd
+			// 
+			buttonAdd.Location = new System.Drawing.Point( 208 , 18 );
+			buttonAdd.Name = "buttonAdd";
+			buttonAdd.Size = new System.Drawing.Size( 73 , 23 );
+			buttonAdd.TabIndex = 3;
+			buttonAdd.Text = "追加";
+			buttonAdd.UseVisualStyleBackColor = true;
+			buttonAdd.Click += new EventHandler( buttonAdd_Click );
+			// 
+			// buttonDelete
+			// 
+			buttonDelete.Location = new System.Drawing.Point( 287 , 18 );
+			buttonDelete.Name = "buttonDelete";
+			buttonDelete.Size = new System.Drawing.Size( 73 , 23 );
+			buttonDelete.TabIndex = 4;
+			buttonDelete.Text = "削除";
+			buttonDelete.UseVisualStyleBackColor = true;
+			buttonDelete.Click += new EventHandler( buttonDelete_Click );
+			// 
+			// label1
+			// 
+			label1.AutoSize = true;
+			label1.Location = new System.Drawing.Point( 208 , 54 );
+			label1.Name = "label1";
+			label1.Text = "名前";
+			// 
+			// textBoxName
+			// 
+			textBoxName.Location = new System.Drawing.Point( 208 , 69 );
+			textBoxName.Name = "textBoxName";
+			textBoxName.Size = new System.Drawing.Size( 152 , 19 );
+			textBoxName.TabIndex = 5;
+			// 
+			// labelNameError
+			// 
+			labelNameError.AutoSize = true;
+			labelNameError.ForeColor = System.Drawing.Color.Crimson;
+			labelNameError.Location = new System.Drawing.Point( 208 , 91 );
+			labelNameError.Name = "labelNameError";
 		}
 
 		/// <summary>
