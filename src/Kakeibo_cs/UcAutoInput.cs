@@ -126,12 +126,6 @@ namespace Kakeibo_cs
 
 			// 日は月の中の日にちだけ
 			dgv.ColumnDay.DataPropertyName = "InsertDay";
-			dgv.ColumnCategory.DataPropertyName = "Category";
-			dgv.ColumnContent.DataPropertyName = "Content";
-			dgv.ColumnIncome.DataPropertyName = "Income";
-			dgv.ColumnExpenditure.DataPropertyName = "Expenditure";
-			dgv.ColumnCredit.DataPropertyName = "Credit";
-			dgv.ColumnMemo.DataPropertyName = "Memo";
 			setColumns(dgv, 35, 95, 80, 120, 65, 65, 75, 100, 35, 80);
 		}
 
@@ -157,10 +151,6 @@ namespace Kakeibo_cs
 
 			dgv.Columns.AddRange(
 				columnMove, dgv.ColumnCategory, dgv.ColumnContent, dgv.ColumnIncome, dgv.ColumnExpenditure, use);
-			dgv.ColumnCategory.DataPropertyName = "Category";
-			dgv.ColumnContent.DataPropertyName = "Content";
-			dgv.ColumnIncome.DataPropertyName = "Income";
-			dgv.ColumnExpenditure.DataPropertyName = "Expenditure";
 			setColumns(dgv, 80, 80, 150, 70, 70, 40);
 		}
 
