@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Kakeibo_cs.Component;
 using Kakeibo_cs.DGV;
@@ -209,7 +210,8 @@ namespace Kakeibo_cs
             }
             if (this.month == null || this.month.Date.ToString("yyyyMM") != date.ToString("yyyyMM"))
             {
-                this.SaveWhenLeave();
+                // セルを離れて編集中の行を書き込む (残すと、表が新しい月を読むときにその行番号で新しい月の行を読む)
+                this.dgv.CurrentCell = null;
                 this.month = new AccountMonth(CommonLib.Date.BeginingOfMonth(date));
                 // 日付の列の曜日は、表が新しい月を読む前にその月にしておく
                 this.dgv.ColumnDay.Date = this.month.Date;
@@ -238,16 +240,13 @@ namespace Kakeibo_cs
         /// </summary>
         private void scrollToDay(int day)
         {
-            for (int i = 0; i < this.month.Count; i++)
-            {
-                AccountRow row = this.month[i];
-                if (row.Day >= day || !row.IsRegisterd)
-                {
-                    this.dgv.FirstDisplayedScrollingRowIndex = i;
-                    this.dgv.CurrentCell = this.dgv[this.dgv.ColumnDay.Index, i];
-                    return;
-                }
-            }
+            AccountRow row = this.month.Cast<AccountRow>().FirstOrDefault(r => r.IsRegisterd && r.Day >= day)
+                ?? this.month.Cast<AccountRow>().FirstOrDefault(r => !r.IsRegisterd);
+            if (row == null)
+                return;
+            int i = this.month.IndexOf(row);
+            this.dgv.FirstDisplayedScrollingRowIndex = i;
+            this.dgv.CurrentCell = this.dgv[this.dgv.ColumnDay.Index, i];
         }
 
         /// <summary>

@@ -49,6 +49,14 @@ namespace Kakeibo.Tests
 			dgv.EditingControl.Text = text;
 		}
 
+		/// <summary>
+		/// As a click does: call the control's own handler.
+		/// </summary>
+		static void raise(Control control, string handler, EventArgs e)
+		{
+			control.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
+		}
+
 		[Fact]
 		public void TypedRowIsSavedAndCountedInTheMonthAfterReload()
 		{
@@ -148,8 +156,7 @@ namespace Kakeibo.Tests
 			dgv.CurrentCell = dgv[dgv.ColumnContent.Index, 0];
 
 			System.Drawing.Rectangle cell = dgv.GetCellDisplayRectangle(dgv.ColumnContent.Index, 0, false);
-			typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic)
-				.Invoke(dgv, new object[] { new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0) });
+			raise(dgv, "OnMouseUp", new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0));
 			var menu = (ContextMenuStrip)typeof(UcAccount).GetField("contextMenuStripRow", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
 			menu.Items.Cast<ToolStripItem>().Single(i => i.Text == "行を削除").PerformClick();
 			dgv.CurrentCell = dgv[dgv.ColumnContent.Index, 3];
@@ -158,6 +165,39 @@ namespace Kakeibo.Tests
 			Assert.Equal(new[] { "大戸屋" }, new AccountMonth(new DateTime(2024, 9, 1)).Cast<AccountRow>().Where(r => r.IsRegisterd).Select(r => r.Content));
 			Assert.DoesNotContain(new AccountCredit(card, new DateTime(2024, 9, 1), AccountCredit.ConstractFlag.NotYetConfirmOnly).Cast<AccountRow>(), r => r.IsRegisterd);
 			Assert.Equal("800", find<Label>(page, "labelExpenditure").Text);
+		}
+
+		[Fact]
+		public void MonthChangeWithTheCursorPastTheNewMonthsRowsStoresTheEditThere()
+		{
+			var written = new AccountMonth(new DateTime(2024, 10, 1));
+			for(int day = 1; day <= 24; day++)
+				Write(written, day, 5, "弁当", 500);
+			kakeibo.Date = new DateTime(2024, 10, 1);
+			UcAccount page = showAccount();
+			var dgv = find<DataGridViewAccount>(page, "dgv");
+			type(dgv, dgv.ColumnContent, 23, "定食");
+
+			raise(find<Control>(page, "picNextMonth"), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+
+			Assert.Equal(new DateTime(2024, 11, 1), kakeibo.Date);
+			Assert.Equal("定食", new AccountMonth(new DateTime(2024, 10, 1))[23].Content);
+		}
+
+		[Fact]
+		public void EditInProgressIsStoredWhenAHeaderClickSortsTheGrid()
+		{
+			var written = new AccountMonth(new DateTime(2024, 11, 1));
+			Write(written, 2, 5, "パン", 1200);
+			Write(written, 3, 5, "弁当", 800);
+			Write(written, 4, 5, "洗剤", 450);
+			kakeibo.Date = new DateTime(2024, 11, 1);
+			var dgv = find<DataGridViewAccount>(showAccount(), "dgv");
+			type(dgv, dgv.ColumnContent, 0, "moved");
+
+			raise(dgv, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(dgv.ColumnExpenditure.Index, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+
+			Assert.Equal(new[] { "moved", "弁当", "洗剤" }, new AccountMonth(new DateTime(2024, 11, 1)).Cast<AccountRow>().Where(r => r.IsRegisterd).Select(r => r.Content));
 		}
 
 		[Fact]

@@ -219,12 +219,16 @@ namespace Kakeibo_cs.DGV
 		}
 
 		/// <summary>
-		/// 並べ替えは左ボタンだけ (Mono はどのボタンでも並べ替える)
+		/// 並べ替えは左ボタンだけ (Mono はどのボタンでも並べ替える)。
+		/// 先にセルを離れて編集中の行を書き込む (行番号はそのままで別の行が来るので、行を離れたことにならない)
 		/// </summary>
 		protected override void OnColumnHeaderMouseClick(DataGridViewCellMouseEventArgs e)
 		{
-			if (e.Button == MouseButtons.Left)
-				base.OnColumnHeaderMouseClick(e);
+			if (e.Button != MouseButtons.Left)
+				return;
+			if (this.sortable)
+				this.CurrentCell = null;
+			base.OnColumnHeaderMouseClick(e);
 		}
 
 		/// <summary>
