@@ -185,11 +185,14 @@ namespace Kakeibo_cs
 			{
 				autoInput.LoadCategory();
 				favorite.LoadCategory();
+				dgvAutoInput.CreateCategoryLayer();
+				dgvFavorite.CreateCategoryLayer();
 			}
 			if (kakeibo.NeedReloadCredit)
 			{
 				autoInput.LoadCredit();
 				favorite.LoadCredit();
+				dgvAutoInput.CreateCreditLayer();
 			}
 			dgvAutoInput.Invalidate();
 			dgvFavorite.Invalidate();

@@ -79,6 +79,15 @@ namespace Kakeibo_cs.DGV
 				var source = this.DataSource as DGVSourceAccount;
 				return source == null ? null : source.Category.SearchName(name);
 			};
+			this.CreateCategoryLayer();
+		}
+
+		/// <summary>
+		/// 種類の入力補助を今の種類とよく使う明細で作る。設定で変わったら作り直す。
+		/// </summary>
+		public void CreateCategoryLayer()
+		{
+			ComboBoxCustomSupportLayer old = this.ColumnCategory.DropDownButton.SupportLayer;
 			var layer = new SupportLayerCategory();
 			layer.SelectCategory += data => this.setCurrentData(row => row.Category = data);
 			// よく使う明細は、日付以外を写す
@@ -93,6 +102,8 @@ namespace Kakeibo_cs.DGV
 			});
 			this.ColumnCategory.SetSupportLayer(layer);
 			layer.VisibleChanged += this.layer_VisibleChanged;
+			if (old != null)
+				old.Dispose();
 		}
 
 		public void CreateColumnContent()
@@ -124,11 +135,22 @@ namespace Kakeibo_cs.DGV
 			this.ColumnCredit = new LayerTextBoxColumn();
 			this.ColumnCredit.CellTemplate = new CellCredit();
 			initColumn(this.ColumnCredit, "ColumnCredit", "カード", "Credit", 85);
+			this.CreateCreditLayer();
+		}
+
+		/// <summary>
+		/// カードの入力補助を今のカードで作る。設定で変わったら作り直す。
+		/// </summary>
+		public void CreateCreditLayer()
+		{
+			ComboBoxCustomSupportLayer old = this.ColumnCredit.DropDownButton.SupportLayer;
 			var layer = new SupportLayerCredit();
 			layer.Init(this.ColumnCredit.Width);
 			layer.SetCredit += data => this.setCurrentData(row => row.Credit = data);
 			this.ColumnCredit.SetSupportLayer(layer);
 			layer.VisibleChanged += this.layer_VisibleChanged;
+			if (old != null)
+				old.Dispose();
 		}
 
 		public void CreateColumnMemo()
