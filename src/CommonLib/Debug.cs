@@ -20,7 +20,7 @@ namespace CommonLib
             {
                 str = "null";
             }
-            else if (str.GetType().GetElementType() == typeof(byte[]))
+            else if (str is byte[])
             {
                 str = System.Text.Encoding.Unicode.GetString((byte[])str);
             }

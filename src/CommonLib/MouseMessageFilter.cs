@@ -50,6 +50,7 @@ namespace CommonLib
 					case (int)WM.RBUTTONDBLCLK:
 						button = MouseButtons.Right;
 						break;
+					case (int)WM.MBUTTONDOWN:
 					case (int)WM.MBUTTONDBLCLK:
 						button = MouseButtons.Middle;
 						break;

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
+using System.Windows.Forms;
 using CommonLib;
 using Kakeibo_cs.Lib;
 using Xunit;
@@ -87,6 +88,36 @@ namespace Kakeibo.Tests
 			finally
 			{
 				File.Delete(file);
+			}
+		}
+
+		private class ClickRecorder : IMouseClickPreviewClient
+		{
+			public MouseButtons Button = MouseButtons.None;
+
+			public bool ClickPreview(Control c, MouseButtons button)
+			{
+				Button = button;
+				return false;
+			}
+		}
+
+		[Theory]
+		[InlineData(WM.LBUTTONDOWN, MouseButtons.Left)]
+		[InlineData(WM.MBUTTONDOWN, MouseButtons.Middle)]
+		public void ButtonPressIsPreviewedWithItsButton(WM msg, MouseButtons expected)
+		{
+			var recorder = new ClickRecorder();
+			MousePreview.ClickClient = recorder;
+			try
+			{
+				var m = Message.Create(IntPtr.Zero, (int)msg, IntPtr.Zero, IntPtr.Zero);
+				new MouseMessageFilter().PreFilterMessage(ref m);
+				Assert.Equal(expected, recorder.Button);
+			}
+			finally
+			{
+				MousePreview.ClickClient = null;
 			}
 		}
 

@@ -129,6 +129,17 @@ namespace Kakeibo.Tests
 		}
 
 		[Fact]
+		public void AutoHeightLabelNarrowerThanACharacterPutsOneCharacterOnEachLine()
+		{
+			using (var label = new LineHeightLabel { AutoHeight = true, Width = 4, Text = "家計簿" })
+			{
+				var sized = System.Threading.Tasks.Task.Run(() => label.ChangeSize());
+				Assert.True(sized.Wait(5000), "ChangeSize did not end");
+				Assert.Equal(3 * (label.Font.Height + label.LineSpace), label.Height);
+			}
+		}
+
+		[Fact]
 		public void EveryResourceResolvesByPropertyAndByName()
 		{
 			var properties = typeof(Kakeibo_cs.Properties.Resources)

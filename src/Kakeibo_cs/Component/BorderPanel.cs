@@ -14,7 +14,7 @@ namespace Kakeibo_cs.Component
         protected override void OnPaintBackground(PaintEventArgs e)
         {
             base.OnPaintBackground(e);
-            using (Pen p = new Pen(new SolidBrush(ColorConst.BorderBrown)))
+            using (Pen p = new Pen(ColorConst.BorderBrown))
             {
                 // Width - 1 and Height - 1 keep the right and bottom edges inside the client area.
                 e.Graphics.DrawRectangle(p, new Rectangle(0, 0, Width - 1, Height - 1));

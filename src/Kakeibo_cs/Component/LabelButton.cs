@@ -66,6 +66,7 @@ namespace Kakeibo_cs.Component
             {
                 e.Graphics.DrawString(Text, Font, b,ClientRectangle, sf);
             }
+            sf.Dispose();
         }
 
         /// <summary>

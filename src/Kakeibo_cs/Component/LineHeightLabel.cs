@@ -158,14 +158,15 @@ namespace Kakeibo_cs.Component
             if (allStrWidth.Width <= useWidth) return str.Length;
 
             //1文字あたりの幅を計算して適当な文字数にする
-            int tempCount = (int)(useWidth / ((float)allStrWidth.Width / str.Length));
+            int tempCount = Math.Max(1, (int)(useWidth / ((float)allStrWidth.Width / str.Length)));
             allStrWidth = g.MeasureString(str.Substring(0, tempCount), Font, 1000);
             if (allStrWidth.Width >= useWidth)
             {
                 // Walks down at most 100 characters to the first prefix that is narrower than the
-                // usable width.
+                // usable width; a line holds at least one character, however narrow the label.
                 for (int i = 0; i < 100; i++)
                 {
+                    if (tempCount == 1) return tempCount;
                     tempCount -= 1;
                     allStrWidth = g.MeasureString(str.Substring(0, tempCount), Font, 1000);
                     if (allStrWidth.Width < useWidth) return tempCount;

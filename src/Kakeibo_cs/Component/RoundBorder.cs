@@ -7,7 +7,7 @@ namespace Kakeibo_cs.Component {
 		public static void Draw(Graphics g, Rectangle r, Color borderColor, Color backColor, Color parentColor) {
 			// The full rectangle is first painted in the parent colour, so the corners outside the
 			// arc show the parent.
-			g.DrawRectangle(new Pen(parentColor), r);
+			using (Pen p = new Pen(parentColor)) g.DrawRectangle(p, r);
 
 			// The rectangle shrinks by one so the right and bottom border pixels stay inside r.
 			r.Width -= 1;

@@ -242,6 +242,11 @@ namespace Kakeibo_cs.Component {
 			e.Control.MouseLeave -= MouseLeaveFunc;
 			e.Control.ControlAdded -= innerPanel_ControlAdded;
 			e.Control.ControlRemoved -= innerPanel_ControlRemoved;
+
+			// その中のコントロール
+			foreach(Control c in e.Control.Controls) {
+				innerPanel_ControlRemoved(e.Control, new ControlEventArgs(c));
+			}
 		}
 		#endregion
 
