@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Kakeibo_cs.Component;
 using Kakeibo_cs.Lib;
@@ -180,6 +181,21 @@ namespace Kakeibo.Tests
 			}
 
 			Assert.DoesNotContain("三菱UFJニコス", creditNames());
+		}
+
+		[Fact]
+		public void KeyOverTheStoredPasswordTypesNothing()
+		{
+			kakeibo.User.NewPassword("pass");
+			using(var frm = open())
+			{
+				var box = find<TextBox>(frm, "UcAccountSetting", "textBoxPass");
+				// As a key typed into the box: the key down, then its character.
+				var wndProc = typeof(TextBox).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+				wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x100, (IntPtr)Keys.A, IntPtr.Zero) });
+				wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x102, (IntPtr)'a', IntPtr.Zero) });
+				Assert.Equal("********", box.Text);
+			}
 		}
 
 		[Fact]

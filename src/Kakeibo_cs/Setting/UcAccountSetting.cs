@@ -176,14 +176,14 @@ namespace Kakeibo_cs.Setting
 				return;
 			}
 			// Over the placeholder only Delete or Back does anything: it empties the field and
-			// starts a new entry. Other keys are marked handled.
+			// starts a new entry. Other keys are handled and type no character.
 			if( e.KeyCode == Keys.Delete || e.KeyCode == Keys.Back )
 			{
 				textBoxPass.Text = null;
 				isNewPassword = true;
 				checkBoxPasswordShow.Enabled = true;	//「表示」チェックボックス有効化
 			}
-			e.Handled = true;
+			e.SuppressKeyPress = true;
 		}
 		/// <summary>
 		/// パスワードの入力欄でマウスボタンが押されたら呼ばれる
