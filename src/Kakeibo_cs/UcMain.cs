@@ -33,12 +33,12 @@ namespace Kakeibo_cs {
 		private void form_SizeChanged(object sender, EventArgs e) {
 
 			var form = (Form)sender;
-			// The size is saved only when the window is not maximized, so the normal size survives
-			// a maximize.
+			// The size is saved only when the window is in its normal state, so the normal size
+			// survives a maximize or a minimize.
 			if( form.WindowState == FormWindowState.Maximized ) {
 				KakeiboConfigs.IsFormMaximize = true;
 			}
-			else {
+			else if( form.WindowState == FormWindowState.Normal ) {
 				KakeiboConfigs.IsFormMaximize = false;
 				KakeiboConfigs.FormSize = form.Size;
 			}

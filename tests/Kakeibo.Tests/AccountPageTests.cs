@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -114,6 +115,26 @@ namespace Kakeibo.Tests
 			var dgv = find<DataGridViewAccount>((UcAccount)PageController.DisplayUc, "dgv");
 			var layer = (SupportLayerCategory)dgv.ColumnCategory.DropDownButton.SupportLayer;
 			Assert.Contains(layer.Controls.Cast<Control>(), c => c.Tag is AccountFavoriteData && ((AccountFavoriteData)c.Tag).Content == "ペットフード");
+		}
+
+		[Fact]
+		public void MinimizingTheWindowKeepsTheStoredSize()
+		{
+			var main = new UcMain();
+			form.Controls.Add(main);
+			form.Show();
+			// A window not shown keeps the state it is given (no window manager runs here).
+			using(var window = new Form())
+			{
+				main.Init(kakeibo, () => { }, restore => { }, window);
+				window.Size = new Size(900, 700);
+				// As Windows minimizes: the state first, then the small size.
+				window.WindowState = FormWindowState.Minimized;
+				window.Size = new Size(160, 28);
+			}
+
+			Assert.Equal(new Size(900, 700), KakeiboConfigs.FormSize);
+			Assert.False(KakeiboConfigs.IsFormMaximize);
 		}
 
 		[Fact]
