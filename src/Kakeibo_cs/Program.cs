@@ -44,6 +44,9 @@ namespace Kakeibo_cs
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
                 Application.Run(new MainForm());
+                // Released when owned, so a copy started later does not find it abandoned.
+                if (!isSecondProcess)
+                    mutex.ReleaseMutex();
             }
         }
 
