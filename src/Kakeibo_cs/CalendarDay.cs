@@ -87,7 +87,7 @@ namespace Kakeibo_cs
             loadImageDay(dateTime, color);
 
             // The mark fields are set directly, so no repaint is queued here. The new date is
-            // still drawn because UnSelectCurrentDay changes BackColor.
+            // drawn when MenuCalendar.Draw refreshes the calendar after setting every day.
             isMarkLeft = false;
             isMarkRight = false;
 

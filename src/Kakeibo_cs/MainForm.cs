@@ -52,7 +52,7 @@ namespace Kakeibo_cs {
 					// If the resized form now overhangs, it is centered: a 1200x800 form in a
 					// 1920x1040 area goes to (360, 120).
 					if (ur.Right < this.Right || ur.Bottom < this.Bottom) {
-						this.Location = new Point((ur.Width - Width) / 2, (ur.Height - Height) / 2);
+						this.Location = new Point(ur.X + (ur.Width - Width) / 2, ur.Y + (ur.Height - Height) / 2);
 					}
 				}
 			}

@@ -149,7 +149,7 @@ namespace Kakeibo_cs.Setting
             {
                 // Redirects the current cell to the select-only column in the same row, which
                 // raises this event again; the name check stops the recursion.
-                this.CurrentCell = this[this.Columns[this.SelectOnlyColumnName].DisplayIndex, this.CurrentCell.RowIndex];
+                this.CurrentCell = this[this.Columns[this.SelectOnlyColumnName].Index, this.CurrentCell.RowIndex];
             }
         }
 
