@@ -347,10 +347,11 @@ namespace Kakeibo_cs
 
             //月にどれだけ使ったか表示
             for (int i = fPanelMonthList.Controls.Count - 1; i > 0; i--)
-                fPanelMonthList.Controls.RemoveAt(i);
+                fPanelMonthList.Controls[i].Dispose();
 
             // The loop above stops at index 0, so panelMonthListHead with the month buttons stays.
-            // Every other month item is replaced on each call.
+            // Every other month item is disposed, which also takes it out of the panel, and
+            // replaced on each call.
             var monthlyUsages = accountCredit.ListMonthSum();
             // Mono sizes this AutoSize panel, which starts a new row of fPanelLeftMenu, without
             // that row's width, so it never wraps: its own width is given as its limit.
@@ -440,13 +441,13 @@ namespace Kakeibo_cs
         /// <summary>
         /// Dbを更新
         /// </summary>
-        private void updateDb()
+        private void updateDb(DataGridViewCellEventArgs e)
         {
             //Memoのときしか更新はない
-            if (dgv.CurrentCell.ColumnIndex == dgv.ColumnMemo.DisplayIndex)
+            if (e.ColumnIndex == dgv.ColumnMemo.Index)
             {
                 //明細をDBに反映する
-                AccountRow row = dgv.CurrentData;
+                AccountRow row = dgv.GetData(e.RowIndex);
                 row.RefrectData();
             }
         }
@@ -528,7 +529,7 @@ namespace Kakeibo_cs
         //ペインテイングイベント　枠に灰色の線を入れる
         private void fPanel_Paint(object sender, PaintEventArgs e)
         {
-            using (Pen dark = new Pen(new SolidBrush(Color.LightGray)))
+            using (Pen dark = new Pen(Color.LightGray))
             {
                 // Only the two FlowLayoutPanels hooked in the constructor use this handler.
                 FlowLayoutPanel panel = (FlowLayoutPanel)sender;
@@ -601,7 +602,7 @@ namespace Kakeibo_cs
         /// </summary>
         private void dgv_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            updateDb();
+            updateDb(e);
         }
 
         /// <summary>

@@ -102,5 +102,30 @@ namespace Kakeibo.Tests
 				Assert.InRange(find("panelDgv").Width - dgv.Right, 0, 10);
 			}
 		}
+
+		[Fact]
+		public void FilterSwitchDisposesTheOldMonthItemsAndAStampHoverNeedsNoCurrentCell()
+		{
+			writeCard(DateTime.Today, "牛角", 3000, card);
+			using (var form = new Form())
+			{
+				var view = new UcCreditView(kakeibo);
+				form.Controls.Add(view);
+				form.Show();
+				view.Init();
+				Control monthList = view.Controls.Find("fPanelMonthList", true).Single();
+				var months = monthList.Controls.OfType<PanelCreditViewListItem>().ToList();
+				((CheckBox)view.Controls.Find("checkBoxNotYetConfirmOnly", true).Single()).Checked = true;
+				Assert.All(months, m => Assert.True(m.IsDisposed));
+				Assert.Equal(6, monthList.Controls.OfType<PanelCreditViewListItem>().Count());
+
+				// With no cell current, a hover still lights an unconfirmed row's stamp; only a memo edit writes a row.
+				var dgv = (KakeiboGrid)typeof(UcCreditView).GetField("dgv", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+				dgv.CurrentCell = null;
+				typeof(DataGridView).GetMethod("OnCellMouseEnter", BindingFlags.Instance | BindingFlags.NonPublic)
+					.Invoke(dgv, new object[] { new DataGridViewCellEventArgs(dgv.Columns["Confirm"].Index, 0) });
+				Assert.NotNull(dgv[dgv.Columns["Confirm"].Index, 0].Value);
+			}
+		}
 	}
 }
