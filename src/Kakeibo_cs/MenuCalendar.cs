@@ -227,6 +227,9 @@ namespace Kakeibo_cs
 
             drawYear(picYear, dt.ToString("yyyy"));
             loadImageMonth(dt);
+            // The last Draw's placeholder at index 0 is disposed before it is replaced.
+            if (thisMonthList.Count > 0)
+                thisMonthList[0].Dispose();
             thisMonthList.Clear();
             thisMonthList.Add(new CalendarDay(0,new Point()));
 

@@ -60,7 +60,8 @@ namespace Kakeibo_cs
             int height = panelDialyBox.Height - 2;
 
             Rectangle rectangle = new Rectangle(x, y, width, height);
-            g.FillRectangle(new SolidBrush(Color.FromArgb(230, 230, 230)), rectangle);
+            using (SolidBrush brush = new SolidBrush(Color.FromArgb(230, 230, 230)))
+                g.FillRectangle(brush, rectangle);
         }
 
 

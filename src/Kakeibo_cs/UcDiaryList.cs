@@ -11,6 +11,8 @@ namespace Kakeibo_cs {
 	public class UcDiaryList : SwitchingUserControl {
 		private Diary diary;
 		private DateTime thisDate;
+		// Shared by every entry's text: a control does not dispose a font it is given.
+		private static readonly Font contentFont = new Font("MS UI Gothic", 9);
 
 		internal event Action<DateTime> SelectDiary;
 
@@ -138,7 +140,7 @@ namespace Kakeibo_cs {
 			labelContent.Padding = new Padding(0, 0, 0, 0);
 			labelContent.Width = this.scrollPanelDiaryList.InnerWidth - 10;
 			labelContent.LineSpace = 3;
-			labelContent.Font = new Font("MS UI Gothic", 9);
+			labelContent.Font = contentFont;
 			labelContent.BackColor = backColor;
 			labelContent.ChangeSize();
 			labelContent.Location = new Point(5, 28);

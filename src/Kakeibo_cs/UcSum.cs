@@ -329,8 +329,10 @@ namespace Kakeibo_cs {
         private void setGraphData() {
             this.graphData = this.convertGraphData();	// グラフ用データテーブル
             this.chartSum.DataSource = this.graphData;
-            // Every series is rebuilt from the saved setting each time the window moves.
+            // Every series is rebuilt from the saved setting each time the window moves; the
+            // placeholder goes with them and is added back first.
             this.chartSum.Series.Clear();
+            this.dummyGraph();
 
             var checkedRow =this.graphSeriesSetting.GetList();
             foreach (DataRow row in this.sumDataTable.Rows) {
@@ -396,6 +398,7 @@ namespace Kakeibo_cs {
         /// bound to the "dummy" column, which is never filled.
         /// </summary>
         private void dummyGraph() {
+            if (isMono) return; // For Mono (see isMono).
             if (this.chartSum.Series.IndexOf("") == -1) {
                 this.dummySeries = this.chartSum.Series.Add("");
                 this.dummySeries.XValueMember = "dateYm";
@@ -490,7 +493,7 @@ namespace Kakeibo_cs {
             // A grid whose rows fit in half the height shrinks to its content, but not below 100.
             // A taller grid keeps half the height and scrolls.
             if (this.dgvMonths.GetInnerHeight() < dgvHeight) {
-                if (dgvHeight < graphMinHeight) {
+                if (this.dgvMonths.GetInnerHeight() < graphMinHeight) {
                     dgvHeight = graphMinHeight;
                 } else {
                     dgvHeight = this.dgvMonths.GetInnerHeight();
