@@ -93,5 +93,28 @@ namespace Kakeibo.Tests
 			Assert.Equal(4500, cell(sum, "ExpenditureSum", "202405"));
 			Assert.Equal(-4500, cell(sum, "Profit", "202405"));
 		}
+
+		[Fact]
+		public void AmountsOfTheOtherKindOrWithoutCategoryDoNotBreakTheSums()
+		{
+			var may = new AccountMonth(new DateTime(2024, 5, 1));
+			Write(may, 25, 1, null, 250000);
+			Write(may, 12, 6, "洗剤", 300);
+			// A refund typed into the income cell of a spending category, which has no spending that month.
+			var june = new AccountMonth(new DateTime(2024, 6, 1));
+			june[0].Day = 4;
+			june[0].Category = june.Category[5];
+			june[0].Income = 500;
+			june.UpdateRow(0);
+			Assert.Equal(0, cell(new MonthSum(new DateTime(2024, 6, 1)), "食費", "202406"));
+
+			// Deleted categories leave an income row and a spending row without one.
+			var setting = new AccountCategorySetting();
+			setting.DeleteData(setting[1]);
+			setting.DeleteData(setting[6]);
+			var sum = new MonthSum(new DateTime(2024, 5, 1));
+			Assert.Equal(250000, cell(sum, "IncomeSum", "202405"));
+			Assert.Equal(300, cell(sum, "ExpenditureSum", "202405"));
+		}
 	}
 }

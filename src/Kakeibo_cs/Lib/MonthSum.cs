@@ -195,7 +195,7 @@ namespace Kakeibo_cs.Lib
                         switch (cate.InEx)
                         {
                             case CategoryInEx.Expenditure:
-                                if (row["Expenditure"] != null)
+                                if (row["Expenditure"] is long)
                                 {
                                     // SQLite SUM comes back as a 64-bit value, so it is unboxed as
                                     // long before narrowing to int.
@@ -208,7 +208,7 @@ namespace Kakeibo_cs.Lib
                                 break;
 
                             case CategoryInEx.Income:
-                                if (row["Income"] != null)
+                                if (row["Income"] is long)
                                 {
                                     incomeOrExp = (int)(long)row["Income"];
                                     incomeSumRowRef[keyMonth] = (int)incomeSumRowRef[keyMonth] + incomeOrExp;
@@ -229,7 +229,7 @@ namespace Kakeibo_cs.Lib
                             expenditureSumRowRef[keyMonth] = (int)expenditureSumRowRef[keyMonth] + incomeOrExp;
                             profitSumRowRef[keyMonth] = (int)profitSumRowRef[keyMonth] - incomeOrExp;
                         }
-                        else if (row["Income"] is long)
+                        if (row["Income"] is long)
                         {
                             incomeOrExp = (int)(long)row["Income"];
                             incomeSumRowRef[keyMonth] = (int)incomeSumRowRef[keyMonth] + incomeOrExp;
