@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Kakeibo_cs;
@@ -115,6 +116,19 @@ namespace Kakeibo.Tests
 			var sum = new MonthSum(new DateTime(2024, 5, 1));
 			Assert.Equal(250000, cell(sum, "IncomeSum", "202405"));
 			Assert.Equal(300, cell(sum, "ExpenditureSum", "202405"));
+		}
+
+		[Fact]
+		public void OldestDateIsReadFromTheGivenDatabase()
+		{
+			var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
+			using(var db = new KakeiboDatabase(file))
+			{
+				CurrentVersionDatabase.InitializeUser(db.GetDbAccess());
+				db.GetDbAccess().Execute("INSERT INTO AccountRow(Date) VALUES('20200105')");
+				Assert.Equal(new DateTime(2020, 1, 5), new Account(db.GetDbAccess()).GetOldestDate());
+			}
+			File.Delete(file);
 		}
 	}
 }

@@ -81,7 +81,6 @@ namespace Kakeibo_cs.Lib
         internal DateTime GetOldestDate()
         {
             string sql = "SELECT Date FROM AccountRow ORDER BY Date LIMIT 1";
-            IDatabaseAccess db = UserDatabase.GetDatabase();
 
             DataTable dt = db.Select(sql);
             if (dt.Rows.Count == 0)
