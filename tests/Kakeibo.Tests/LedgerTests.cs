@@ -112,6 +112,23 @@ namespace Kakeibo.Tests
 		}
 
 		[Fact]
+		public void ContentWithoutReadingIsStoredAndSuggested()
+		{
+			// Without kakasi the IME stand-in gives no reading, as the IME does for some words.
+			string path = Environment.GetEnvironmentVariable("PATH");
+			Environment.SetEnvironmentVariable("PATH", "");
+			try
+			{
+				Write(new AccountMonth(DateTime.Today), DateTime.Today.Day, 5, "abc", 600);
+				Assert.Equal(new[] { "abc" }, new AccountSuggest(DateTime.Today).GetContentSuggest(null, "ab").Rows);
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("PATH", path);
+			}
+		}
+
+		[Fact]
 		public void BackupIsListedAndRestoredOverLaterChanges()
 		{
 			var month = new AccountMonth(new DateTime(2024, 7, 1));

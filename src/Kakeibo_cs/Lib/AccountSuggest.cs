@@ -162,9 +162,9 @@ namespace Kakeibo_cs.Lib
                     var convert = imm.GetYomi(str);
                     if (convert == null)
                     {
-                        // A failed reverse conversion aborts the whole search string, not just one
-                        // word.
-                        throw new Exception("immConv.GetReverseConversionがnullを返した");
+                        // A failed reverse conversion leaves no search string at all (null), not just
+                        // one word without it.
+                        return null;
                     }
                     yomi = StringConvert.ZenkakuToHankaku(convert);
                 }
