@@ -100,6 +100,18 @@ namespace Kakeibo.Tests
 		}
 
 		[Fact]
+		public void StatementRunsOnEveryUserPastAnUnreadableFile()
+		{
+			var users = new Users();
+			users.List.Insert(0, new CrushUserData("broken.db"));
+
+			users.Execute("INSERT INTO AccountRow(Date) VALUES('202401')");
+
+			kakeibo.Login(kakeibo.User);
+			Assert.Equal(1, new Account().GetWriteCount());
+		}
+
+		[Fact]
 		public void UnreadableUserFileIsRestoredFromTheChosenBackup()
 		{
 			// A backup as the main screen takes it when it closes.

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 
 namespace Kakeibo_cs.Lib
 {
@@ -198,12 +199,18 @@ namespace Kakeibo_cs.Lib
 
 		internal void Execute(string sql)
 		{
-			foreach (UserData user in this.List)
+			foreach (UserData user in this.List.OfType<UserData>())
 			{
 				UserDatabase.Connect(user.DatabaseFile);
-				CommonLib.IDatabaseAccess da = UserDatabase.GetDatabase();
-				da.Execute(sql);
-				UserDatabase.Close();
+				try
+				{
+					CommonLib.IDatabaseAccess da = UserDatabase.GetDatabase();
+					da.Execute(sql);
+				}
+				finally
+				{
+					UserDatabase.Close();
+				}
 			}
 		}
 
