@@ -273,5 +273,19 @@ namespace Kakeibo.Tests
 			Assert.Equal("吉野家", dgv.GetData(blank).Content);
 			Assert.Equal("吉野家", dgv.EditingControl.Text);
 		}
+
+		[Fact]
+		public void CardPickerLabelsSpanTheLayerAndACategoryTileCanBeTakenOut()
+		{
+			new CreditData { Name = "地元カード" }.Update();
+			var dgv = find<DataGridViewAccount>(showAccount(), "dgv");
+			var layer = (SupportLayerCredit)dgv.ColumnCredit.DropDownButton.SupportLayer;
+			Assert.All(layer.Controls.Cast<Control>(), c => Assert.Equal(layer.Width - 2, c.Width));
+
+			var tile = new SupportLayerNodeCategory(new CategoryList()[5]);
+			form.Controls.Add(tile);
+			form.Controls.Remove(tile);
+			Assert.Null(tile.Parent);
+		}
 	}
 }

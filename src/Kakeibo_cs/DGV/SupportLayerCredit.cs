@@ -30,6 +30,7 @@ namespace Kakeibo_cs.DGV
 			int count = 0;
 			int height = 0;
 			if (credit.UseCount > 0) {
+				this.Width = columnWidth;
 				foreach (CreditData data in credit.Rows) {
 					// Unused cards are skipped and not counted, so shown labels stack with no
 					// gaps.
@@ -40,7 +41,6 @@ namespace Kakeibo_cs.DGV
 					count++;
 					height += lbl.Height;
 				}
-				this.Width = columnWidth;
 			} else {
 				SupportLayerNodeLabel lbl = createMessage();
 				nodeList.Add(lbl);
@@ -67,7 +67,7 @@ namespace Kakeibo_cs.DGV
 		#region 生成ルーチン
 		SupportLayerNodeLabel create(int i, CreditData data) {
 			SupportLayerNodeLabel lbl = new SupportLayerNodeLabel();
-			// The width is taken from the layer as it is now, before Init sets it to columnWidth.
+			// The width is taken from the layer, which Init has already set to columnWidth.
 			lbl.Size = new Size(this.Width - (border.Left + border.Right), lbl.Height);
 			lbl.Location = new Point(border.Top, border.Left + lbl.Height * i);
 			lbl.Name = "supportLayerNodeCredit" + i;

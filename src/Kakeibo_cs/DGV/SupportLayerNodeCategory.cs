@@ -66,19 +66,23 @@ namespace Kakeibo_cs.DGV {
         /// <param name="sender"></param>
         /// <param name="e"></param>
         private void SupportLayerNodeCategory_ParentChanged(object sender, EventArgs e) {
-            // The background and bitmap are only built once a parent exists. This needs Parent to
-            // be non-null, so a ParentChanged event that removes the tile would throw here.
+            // The background and bitmap are only built once a parent exists; a ParentChanged event
+            // that removes the tile leaves them as they are.
+            if (this.Parent == null) return;
             BackColor                       = this.Parent.BackColor;
             // The bitmap is sized from the current Width and Height, so Size must already be set.
             // It is transparent apart from the icon and text, which lets the hover fill from
-            // OnPaintBackground show through.
+            // OnPaintBackground show through. The bitmap of an earlier parent is released.
+            Image oldImage                  = this.Image;
             this.Image = new Bitmap(Width, Height);
+            oldImage?.Dispose();
 
             // アイコン、テキストの設定
             Graphics g                      = Graphics.FromImage(Image);
             // アイコン
             g.DrawImage(category.IconImage, 1, 1);
             DrawAnzumoji(g);
+            g.Dispose();
         }
 
 
