@@ -287,5 +287,18 @@ namespace Kakeibo.Tests
 			form.Controls.Remove(tile);
 			Assert.Null(tile.Parent);
 		}
+
+		[Fact]
+		public void GridScrollsAfterItsRowsAreReplacedByFewer()
+		{
+			var grid = new Design { ColumnCount = 1, RowCount = 50, Size = new System.Drawing.Size(200, 100) };
+			form.Controls.Add(grid);
+			form.Show();
+			grid.FirstDisplayedScrollingRowIndex = 40;
+			raise(grid, "OnScroll", new ScrollEventArgs(ScrollEventType.ThumbPosition, 40, ScrollOrientation.VerticalScroll));
+			grid.RowCount = 5;
+			grid.FirstDisplayedScrollingRowIndex = 0;
+			raise(grid, "OnScroll", new ScrollEventArgs(ScrollEventType.ThumbPosition, 0, ScrollOrientation.VerticalScroll));
+		}
 	}
 }

@@ -295,9 +295,9 @@ namespace Kakeibo_cs.DGV
                             // the image is flipped for every other column.
                             bool isAsc = sortedColumnIndex == e.ColumnIndex;
 
-                            // Each paint makes a new Bitmap copy because RotateFlip changes the
-                            // image it is called on.
-                            Bitmap img = new Bitmap(Kakeibo_cs.Properties.Resources.DropDownButtonClick);
+                            // The resource property reads a new Bitmap each time, so RotateFlip
+                            // changes only this paint's image, which is released after drawing.
+                            Bitmap img = Kakeibo_cs.Properties.Resources.DropDownButtonClick;
                             if (!isAsc)
                             {
                                 img.RotateFlip(RotateFlipType.Rotate180FlipX);
@@ -306,6 +306,7 @@ namespace Kakeibo_cs.DGV
                             // Drawn at y = 5 from the top of the control, which works because
                             // header cells begin at the top.
                             e.Graphics.DrawImage(img, e.CellBounds.Right - 17, 5);
+                            img.Dispose();
                         }
                     }
                     // マウスがセルに入ってないときで、ソートしている列のとき
@@ -313,13 +314,14 @@ namespace Kakeibo_cs.DGV
                     {
                         bool isDesc = this.sortedDirection == ListSortDirection.Descending;
 
-                        Bitmap img = new Bitmap(Kakeibo_cs.Properties.Resources.DropDownButton);
+                        Bitmap img = Kakeibo_cs.Properties.Resources.DropDownButton;
                         if (!isDesc)
                         {
                             img.RotateFlip(RotateFlipType.Rotate180FlipX);
                         }
 
                         e.Graphics.DrawImage(img, e.CellBounds.Right - 17, 5);
+                        img.Dispose();
                     }
                 }
             }
@@ -327,7 +329,8 @@ namespace Kakeibo_cs.DGV
             else
             {
                 // 背景の描画
-                e.Graphics.FillRectangle(new SolidBrush(e.CellStyle.BackColor), e.CellBounds);
+                using (SolidBrush brush = new SolidBrush(e.CellStyle.BackColor))
+                { e.Graphics.FillRectangle(brush, e.CellBounds); }
                 TextRenderer.DrawText(e.Graphics, (string)e.FormattedValue, e.CellStyle.Font, e.CellBounds,
                     e.CellStyle.ForeColor, e.CellStyle.BackColor);
             }
@@ -633,7 +636,7 @@ namespace Kakeibo_cs.DGV
 
             base.OnPaint(e);
 
-            using (Pen p = new Pen(new SolidBrush(Kakeibo_cs.Component.ColorConst.BorderBrown)))
+            using (Pen p = new Pen(Kakeibo_cs.Component.ColorConst.BorderBrown))
             {
                 // DataGridViewクラスは特別な意味をもったBorderStyle列挙子を持っているが、使わない。
                 // これはそのため、
@@ -659,7 +662,7 @@ namespace Kakeibo_cs.DGV
             {
                 // The old top row is repainted so its orange top line is removed; the new top row
                 // is repainted so it gets one.
-                if (prevFirstDisplayedScrollingRowIndex >= 0)
+                if (prevFirstDisplayedScrollingRowIndex >= 0 && prevFirstDisplayedScrollingRowIndex < this.Rows.Count)
                 {
                     this.InvalidateRow(prevFirstDisplayedScrollingRowIndex);
                 }
