@@ -35,6 +35,7 @@ namespace Kakeibo_cs.DGV
 			this.imageNormal = normal;
 			this.imageEnter = enter;
 			this.imagePushed = pushed;
+			this.Image = normal;
 			// The size comes from the normal image, so all three images should be the same size.
 			this.Size = normal.Size;
 			this.BackColor = Color.Transparent;

@@ -26,8 +26,8 @@ namespace Kakeibo_cs.DGV
 			// The width leaves room for the column's padding plus 4 pixels, so a 100 px column
 			// with no padding gives 96.
 			cell.Width = this.OwningColumn.Width - c.DefaultCellStyle.Padding.Left - c.DefaultCellStyle.Padding.Right - 4;
-			// The handler is added again each time editing starts, and it is never removed here.
-			cell.GetRectangleForDropDownButton += GetCellRectanbleFromDataGridView;
+			// The shared editing control asks the cell now being edited, and only that one.
+			cell.GetRectangleForDropDownButton = GetCellRectanbleFromDataGridView;
 			cell.Cell = this;
 		}
 

@@ -110,7 +110,7 @@ namespace Kakeibo_cs.DGV
 	public class LayerTextBoxEditingControl : LayerTextBox, IDataGridViewEditingControl
 	{
 		public DataGridViewCell Cell;
-		public event Func<Rectangle> GetRectangleForDropDownButton;
+		public Func<Rectangle> GetRectangleForDropDownButton;
 
 		#region privateFields
 		#endregion

@@ -257,7 +257,8 @@ namespace Kakeibo_cs.DGV
                     }
                     else
                     {
-                        currentNodeIndex += current.ColumnIndex;
+                        // Otherwise it wraps to the last node of its own row.
+                        currentNodeIndex = Math.Min(current.RowIndex * current.HorizontalCount + current.HorizontalCount - 1, current.LastKey) + current.Offset;
                     }
                     break;
                 default: break;
