@@ -36,6 +36,23 @@ namespace Kakeibo.Tests
 			return credit.Cast<AccountRow>().Where(r => r.IsRegisterd).Select(r => r.Content).ToArray();
 		}
 
+		/// <summary>
+		/// The card page, shown in the form and started as the program starts it.
+		/// </summary>
+		UcCreditView showView(Form form)
+		{
+			var view = new UcCreditView(kakeibo);
+			form.Controls.Add(view);
+			form.Show();
+			view.Init();
+			return view;
+		}
+
+		static KakeiboGrid gridOf(UcCreditView view)
+		{
+			return (KakeiboGrid)typeof(UcCreditView).GetField("dgv", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+		}
+
 		[Fact]
 		public void MonthHoldsTheCardsRowsUsedInThatCalendarMonth()
 		{
@@ -79,12 +96,9 @@ namespace Kakeibo.Tests
 			writeCard(DateTime.Today, "牛角", 3000, card);
 			using (var form = new Form())
 			{
-				var view = new UcCreditView(kakeibo);
-				form.Controls.Add(view);
-				form.Show();
-				view.Init();
+				var view = showView(form);
 				Func<string, Control> find = name => view.Controls.Find(name, true).Single();
-				var dgv = (KakeiboGrid)typeof(UcCreditView).GetField("dgv", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+				var dgv = gridOf(view);
 
 				typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic)
 					.Invoke(dgv, new object[] { new DataGridViewCellEventArgs(dgv.Columns["Confirm"].Index, 0) });
@@ -109,10 +123,7 @@ namespace Kakeibo.Tests
 			writeCard(DateTime.Today, "牛角", 3000, card);
 			using (var form = new Form())
 			{
-				var view = new UcCreditView(kakeibo);
-				form.Controls.Add(view);
-				form.Show();
-				view.Init();
+				var view = showView(form);
 				Control monthList = view.Controls.Find("fPanelMonthList", true).Single();
 				var months = monthList.Controls.OfType<PanelCreditViewListItem>().ToList();
 				((CheckBox)view.Controls.Find("checkBoxNotYetConfirmOnly", true).Single()).Checked = true;
@@ -120,7 +131,7 @@ namespace Kakeibo.Tests
 				Assert.Equal(6, monthList.Controls.OfType<PanelCreditViewListItem>().Count());
 
 				// With no cell current, a hover still lights an unconfirmed row's stamp; only a memo edit writes a row.
-				var dgv = (KakeiboGrid)typeof(UcCreditView).GetField("dgv", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+				var dgv = gridOf(view);
 				dgv.CurrentCell = null;
 				typeof(DataGridView).GetMethod("OnCellMouseEnter", BindingFlags.Instance | BindingFlags.NonPublic)
 					.Invoke(dgv, new object[] { new DataGridViewCellEventArgs(dgv.Columns["Confirm"].Index, 0) });
