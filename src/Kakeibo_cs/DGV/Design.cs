@@ -330,7 +330,9 @@ namespace Kakeibo_cs.DGV
             {
                 // 背景の描画
                 using (SolidBrush brush = new SolidBrush(e.CellStyle.BackColor))
-                { e.Graphics.FillRectangle(brush, e.CellBounds); }
+                {
+                    e.Graphics.FillRectangle(brush, e.CellBounds);
+                }
                 TextRenderer.DrawText(e.Graphics, (string)e.FormattedValue, e.CellStyle.Font, e.CellBounds,
                     e.CellStyle.ForeColor, e.CellStyle.BackColor);
             }
