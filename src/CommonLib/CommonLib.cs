@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;
 using System.Data;
-using Azuki;
+using Sgry.Azuki;
 using System.Drawing.Printing;
 
 namespace CommonLib

@@ -7,7 +7,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Azuki;
+using Sgry.Azuki;
 
 namespace CommonLib
 {

@@ -1,8 +1,4 @@
 // Namespaces that files import without using anything from them.
-namespace Azuki
-{
-}
-
 namespace CommonLib.Extensions
 {
 }
