@@ -27,7 +27,7 @@ namespace CommonLib
 	[ComImport]
 	[Guid("019F7152-E6DB-11D0-83C3-00C04FDDB82E")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-	interface IFEAPI
+	interface IFELanguage
 	{
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		int Open();

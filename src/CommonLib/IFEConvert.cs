@@ -13,11 +13,11 @@ namespace CommonLib
 		const uint FELANG_CMODE_PINYIN = 0x00000100;
 		const uint FELANG_CMODE_NOINVISIBLECHAR = 0x40000000;
 
-		IFEAPI ifelang;
+		IFELanguage ifelang;
 
 		public IFEConvert()
 		{
-			ifelang = (IFEAPI)Interaction.CreateObject("MSIME.Japan");
+			ifelang = (IFELanguage)Interaction.CreateObject("MSIME.Japan");
 		}
 
 		/// <summary>
