@@ -11,7 +11,7 @@ namespace CommonLib
 		/// <summary>
 		/// A wheel handler adds the controls that are to get this wheel turn.
 		/// </summary>
-		public List<Control> RizeControls = new List<Control>();
+		public List<Control> RaiseControls = new List<Control>();
 	}
 
 	/// <summary>
@@ -50,11 +50,11 @@ namespace CommonLib
 			var e = new MouseWheelEventArgs();
 			if(wheelEvent != null)
 				wheelEvent(e);
-			if(e.RizeControls.Count == 0)
+			if(e.RaiseControls.Count == 0)
 				return false;
 			int delta = (short)((long)wParam >> 16);
 			var screen = new Point((short)(long)lParam, (short)((long)lParam >> 16));
-			foreach(var rc in e.RizeControls)
+			foreach(var rc in e.RaiseControls)
 			{
 				var p = rc.PointToClient(screen);
 				onMouseWheel.Invoke(rc, new object[] { new MouseEventArgs(MouseButtons.None, 0, p.X, p.Y, delta) });

@@ -270,7 +270,7 @@ namespace Kakeibo_cs.Component {
 			// The panel joins the wheel targets only while the pointer is over it or one of its
 			// hooked children.
 			if(isMouseEnter) {
-				e.RizeControls.Add(this);
+				e.RaiseControls.Add(this);
 			}
 		}
 
