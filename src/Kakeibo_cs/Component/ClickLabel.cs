@@ -39,12 +39,12 @@ namespace Kakeibo_cs.Component
         /// <summary>
         /// Lets other code apply or clear the hover underline as if the mouse had entered or left.
         /// </summary>
-        public void RaizeMouseEnter()
+        public void RaiseMouseEnter()
         {
             this.OnMouseEnter(new EventArgs());
         }
 
-        public void RaizeMouseLeave()
+        public void RaiseMouseLeave()
         {
             this.OnMouseLeave(new EventArgs());
         }
