@@ -4,7 +4,7 @@ namespace CommonLib
 {
 	public static class Date
 	{
-		public static DateTime BeginingOfMonth(DateTime dt)
+		public static DateTime BeginningOfMonth(DateTime dt)
 		{
 			return new DateTime(dt.Year, dt.Month, 1);
 		}

@@ -212,7 +212,7 @@ namespace Kakeibo_cs
             {
                 // セルを離れて編集中の行を書き込む (残すと、表が新しい月を読むときにその行番号で新しい月の行を読む)
                 this.dgv.CurrentCell = null;
-                this.month = new AccountMonth(CommonLib.Date.BeginingOfMonth(date));
+                this.month = new AccountMonth(CommonLib.Date.BeginningOfMonth(date));
                 // 日付の列の曜日は、表が新しい月を読む前にその月にしておく
                 this.dgv.ColumnDay.Date = this.month.Date;
                 this.dgv.DataSource = this.month;

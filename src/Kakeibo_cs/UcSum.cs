@@ -60,8 +60,8 @@ namespace Kakeibo_cs {
             this.BeginUpdate();
             DateTime date;
             Account account = new Account();
-            DateTime oldestDate = CommonLib.Date.BeginingOfMonth(account.GetOldestDate());
-            DateTime newestDate = CommonLib.Date.BeginingOfMonth(kakeibo.Date);
+            DateTime oldestDate = CommonLib.Date.BeginningOfMonth(account.GetOldestDate());
+            DateTime newestDate = CommonLib.Date.BeginningOfMonth(kakeibo.Date);
             // Picks the newest month of the six-month window. When the data starts within the last
             // six months, the window starts at the oldest month instead. For example, oldest entry
             // two months before the current month gives a window ending three months after it.

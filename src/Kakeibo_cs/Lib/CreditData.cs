@@ -47,7 +47,7 @@ namespace Kakeibo_cs.Lib
     {
       return new Between
       {
-        Start = Date.BeginingOfMonth(datetime),
+        Start = Date.BeginningOfMonth(datetime),
         End = Date.EndOfMonth(datetime),
       };
     }
