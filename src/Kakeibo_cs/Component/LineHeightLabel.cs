@@ -158,7 +158,7 @@ namespace Kakeibo_cs.Component
             if (allStrWidth.Width <= useWidth) return str.Length;
 
             //1文字あたりの幅を計算して適当な文字数にする
-            int tempCount = Math.Max(1, (int)(useWidth / ((float)allStrWidth.Width / str.Length)));
+            int tempCount = Math.Max(1, (int)(useWidth / (allStrWidth.Width / str.Length)));
             allStrWidth = g.MeasureString(str.Substring(0, tempCount), Font, 1000);
             if (allStrWidth.Width >= useWidth)
             {
