@@ -229,8 +229,7 @@ namespace Kakeibo_cs.Component {
 
 			// その中のコントロール
 			foreach(Control c in e.Control.Controls) {
-				var e2 = new ControlEventArgs(c);
-				innerPanel_ControlAdded(e.Control, e2);
+				innerPanel_ControlAdded(e.Control, new ControlEventArgs(c));
 			}
 		}
 		private void innerPanel_ControlRemoved(object sender, ControlEventArgs e) {
