@@ -63,28 +63,28 @@ namespace Kakeibo_cs.Component {
 					e.Graphics.FillPath(sb, gp);
 				}
 
-				int x, y, x2, y2;
+				int x, y, w, h;
 				if(BackgroundImage != null && BackgroundImageLayout == ImageLayout.Center) {
 					if(Width >= BackgroundImage.Width) {
 						x = 0;
 						// When the panel is at least as large as the image, the image is stretched
 						// to the full panel size.
-						x2 = Width;
+						w = Width;
 					} else {
 						// When the image is larger than the panel, x becomes negative so the image
 						// is centred and clipped. For example, width 100 with image 140 gives x =
 						// -20.
 						x = (Width - BackgroundImage.Width) / 2;
-						x2 = BackgroundImage.Width;
+						w = BackgroundImage.Width;
 					}
 					if(Height >= BackgroundImage.Height) {
 						y = 0;
-						y2 = Height;
+						h = Height;
 					} else {
 						y = (Height - BackgroundImage.Height) / 2;
-						y2 = BackgroundImage.Height;
+						h = BackgroundImage.Height;
 					}
-					e.Graphics.DrawImage(BackgroundImage, x, y, x2, y2);
+					e.Graphics.DrawImage(BackgroundImage, x, y, w, h);
 				}
 
 				using(Pen p = new Pen(borderColor, 1)) {
