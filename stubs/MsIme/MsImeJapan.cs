@@ -1,5 +1,5 @@
 // Stand-in for Microsoft IME's COM class "MSIME.Japan" (its IFELanguage interface, declared in
-// src/CommonLib/CommonLib.cs), which only Windows has. Under Mono,
+// src/CommonLib/Interfaces.cs), which only Windows has. Under Mono,
 // Microsoft.VisualBasic.Interaction.CreateObject("MSIME.Japan") finds this class by its ProgId.
 // GetJMorphResult gives the hiragana reading of the input, made by Debian's kakasi, as a MORRSLT
 // in one block of CoTaskMem, the way the IME hands back its result.
