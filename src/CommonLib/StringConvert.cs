@@ -43,7 +43,7 @@ namespace CommonLib
             for (int i = 0; i < str.Length; i++)
             {
                 char c = str[i];
-                bool nextX = i + 1 < str.Length;
+                bool hasNext = i + 1 < str.Length;
                 string cResult = "";
 
                 // IndexOf returns the first match. Repeated characters such as い, え and ぃ
@@ -59,18 +59,18 @@ namespace CommonLib
                     // 's' with vowel column 1.
                     int tableIndexOfSiin = (int)Math.Floor((float)tableIndex / 5) - 1;
                     int tableIndexOfBoin = tableIndex % 5;
-                    int tableIndexOfNextBoin = -1;
-                    char cx = '\0';
-                    if (nextX)
+                    int tableIndexOfNext = -1;
+                    char nextChar = '\0';
+                    if (hasNext)
                     {
-                        cx = str[i + 1];
-                        tableIndexOfNextBoin = hiraTable.IndexOf(cx);
+                        nextChar = str[i + 1];
+                        tableIndexOfNext = hiraTable.IndexOf(nextChar);
                     }
                     // Only ゃ, ゅ and ょ fall in 80..84. ぃ and ぇ in that row resolve to earlier
                     // positions and never count here.
-                    if (tableIndexOfNextBoin >= hiraTable.IndexOf("ゃ") && tableIndexOfNextBoin <= hiraTable.IndexOf("ょ"))
+                    if (tableIndexOfNext >= hiraTable.IndexOf("ゃ") && tableIndexOfNext <= hiraTable.IndexOf("ょ"))
                     {
-                        int next = tableIndexOfNextBoin % 5;
+                        int next = tableIndexOfNext % 5;
                         cResult = (xtu) ? siinTable[tableIndexOfSiin].ToString() : "";
                         // The z row gives "ja/ju/jo" instead of "zya".
                         if (siinTable[tableIndexOfSiin] == 'z')
@@ -90,7 +90,7 @@ namespace CommonLib
                         // A following kana outside the bare-vowel row, other than another っ, sets
                         // doubling and outputs nothing for now. A trailing っ, or one before a
                         // vowel, non-kana or another っ, is spelled out as "xtu".
-                        if (tableIndexOfNextBoin >= 5 && cx != 'っ')
+                        if (tableIndexOfNext >= 5 && nextChar != 'っ')
                         {
                             xtu = true;
                         }
