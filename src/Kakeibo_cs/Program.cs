@@ -8,11 +8,11 @@ namespace Kakeibo_cs
 {
     static class Program
     {
-        static bool isExisting,isSecondProcess;
+        static bool isExiting,isSecondProcess;
 
-        public static bool IsExisting
+        public static bool IsExiting
         {
-            get { return isExisting; }
+            get { return isExiting; }
         }
 
         public static bool IsSecondProcess
@@ -54,7 +54,7 @@ namespace Kakeibo_cs
         {
             // Set before showing the dialog so code reacting to the exit can tell the application
             // is closing after an error.
-            isExisting = true;
+            isExiting = true;
             ErrorDialog er = new ErrorDialog(sender, e.Exception);
             er.ShowDialog();
             Application.Exit();
@@ -62,7 +62,7 @@ namespace Kakeibo_cs
 
         internal static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
         {
-            isExisting = true;
+            isExiting = true;
             // ExceptionObject need not be an Exception, so ex may be null here.
             Exception ex = e.ExceptionObject as Exception;
             ErrorDialog er = new ErrorDialog(sender, ex);

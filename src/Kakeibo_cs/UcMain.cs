@@ -49,7 +49,7 @@ namespace Kakeibo_cs {
 			PageController.Destruct();
 
 			// On this path the connection is closed without any backup.
-			if( Program.IsExisting ) {
+			if( Program.IsExiting ) {
 				UserDatabase.Close();
 				return;
 			}
