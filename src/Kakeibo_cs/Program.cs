@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Threading;
-using Kakeibo_cs.Model;
 using Kakeibo_cs.Component;
 
 namespace Kakeibo_cs

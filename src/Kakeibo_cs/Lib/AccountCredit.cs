@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Data;
 
-using Kakeibo_cs.userdata;
 using CommonLib;
 
 namespace Kakeibo_cs.Lib

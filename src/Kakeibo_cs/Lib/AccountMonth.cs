@@ -5,7 +5,6 @@ using System.Data;
 
 using System.Windows.Forms;
 
-using Kakeibo_cs.userdata;
 
 namespace Kakeibo_cs.Lib
 {

@@ -1,7 +1,6 @@
 using System;
 using CommonLib;
 
-using Kakeibo_cs.userdata;
 
 namespace Kakeibo_cs.Lib
 {
