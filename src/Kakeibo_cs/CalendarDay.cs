@@ -42,13 +42,13 @@ namespace Kakeibo_cs
         }
         private int dayHeight = 10;
 
-        internal CalendarDay(int varNum, Point location)
+        internal CalendarDay(int index, Point location)
         {
             this.Size = new Size(DpiTransform.X(20), DpiTransform.Y(20));
             Image = new Bitmap(this.Width, this.Height);
-            TabIndex = varNum;
+            TabIndex = index;
             this.Location = location;
-            Name = "pic" + varNum;
+            Name = "pic" + index;
             BackColor = Color.Transparent;
             this.Paint += new PaintEventHandler(PicDay_Paint);
         }
