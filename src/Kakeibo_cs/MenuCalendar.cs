@@ -74,14 +74,14 @@ namespace Kakeibo_cs
 
             this.ResumeLayout();
 
-            this.Disposed += new EventHandler(SideMenuDate_Disposed);
+            this.Disposed += new EventHandler(MenuCalendar_Disposed);
         }
 
         /// <summary>
         /// Releases the controls that this class built in code. It also empties the grid slots, so
         /// stale cells are not reachable.
         /// </summary>
-        void SideMenuDate_Disposed(object sender, EventArgs e)
+        void MenuCalendar_Disposed(object sender, EventArgs e)
         {
             picPrevMonth.Dispose();
             picPrevMonth = null;
