@@ -244,11 +244,11 @@ namespace Kakeibo_cs
             {
                 // Cells from the previous or next month are drawn but are not added to
                 // thisMonthList.
-                bool flg = this.Date.Month == dt.Month;
+                bool isThisMonth = this.Date.Month == dt.Month;
                 
-                day.SetDateTime(dt, flg);
+                day.SetDateTime(dt, isThisMonth);
 
-                if (flg) thisMonthList.Add(day);
+                if (isThisMonth) thisMonthList.Add(day);
 
                 dt = dt.AddDays(1);
             }
