@@ -125,7 +125,7 @@ namespace Kakeibo_cs {
 				if (u.IsHavePassword) {
 					// パスワードあり：最初にUcFirst1を呼び出す
 					this.designUcFirst();
-					this.ucFirst.ShowDefaultUserPassword((UserData)u);
+					this.ucFirst.ShowDefaultUserPassword(u);
 				} else {
 					// すぐにメイン画面
 					this.initUcMain(u);

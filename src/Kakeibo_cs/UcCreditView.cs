@@ -54,7 +54,7 @@ namespace Kakeibo_cs
             // Mono has already scaled the designer's controls to the font here (.NET scales them
             // later, this grid with them), so the grid takes the scale its panel got (none yet under .NET).
             dgv.Scale(new SizeF(panelDgv.Width / 530f, panelDgv.Height / 450f));
-            dgv.Anchor = (AnchorStyles)(AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
+            dgv.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 
             dgv.CreateColumns();
             // adjustColumns creates columnStamp, so it must run before the saved widths are
