@@ -38,7 +38,7 @@ namespace Kakeibo_cs
 
             this.borderPanelSummary.BorderColor = Color.FromArgb(221, 221, 221);
 
-            this.clickImageDelete.Click += new EventHandler(this.labelDelete_Click);
+            this.clickImageDelete.Click += new EventHandler(this.clickImageDelete_Click);
             this.clickImageDiaryList.Click += new EventHandler(this.clickImageDiaryList_Click);
 
             this.Load += new EventHandler(UcDiary_Load);
@@ -144,7 +144,7 @@ namespace Kakeibo_cs
             this.diary.Read(datetime);
             // Detached so that loading the stored text does not count as an edit and mark the day
             // dirty.
-            this.textBoxDiary.TextChanged -= textBoxContent_TextChanged;
+            this.textBoxDiary.TextChanged -= textBoxDiary_TextChanged;
             this.textBoxDiary.Text = this.diary.DiaryData.Content;
             // Clears undo history so Undo cannot bring back the previous day's text into this day.
             this.textBoxDiary.ClearHistory();
@@ -185,7 +185,7 @@ namespace Kakeibo_cs
             }
 
             this.menuCalendar.SelectCurrentDay(datetime.Day);
-            this.textBoxDiary.TextChanged += textBoxContent_TextChanged;
+            this.textBoxDiary.TextChanged += textBoxDiary_TextChanged;
 
             // Set after re-attaching the handler so the day starts out unchanged.
             this.isChanged = false;
@@ -462,7 +462,7 @@ namespace Kakeibo_cs
         #endregion
 
 
-        private void textBoxContent_TextChanged(object sender, EventArgs e)
+        private void textBoxDiary_TextChanged(object sender, EventArgs e)
         {
             // At 65000 characters or more this only shows a message. Input is not blocked.
             if (this.textBoxDiary.TextLength >= 65000)
@@ -534,7 +534,7 @@ namespace Kakeibo_cs
             this.setDate(date);
         }
 
-        private void labelDelete_Click(object sender, EventArgs e)
+        private void clickImageDelete_Click(object sender, EventArgs e)
         {
             if (!this.isDiaryWrote)
             {
