@@ -130,7 +130,7 @@ namespace Kakeibo_cs
             // Captured before updateIf, because updateIf resets isChanged. A saved edit can change
             // the month summary, so the summary is rebuilt then even when the month stays the
             // same.
-            bool tmpIsChanged = this.isChanged;
+            bool wasChanged = this.isChanged;
 
             this.updateIf();
             // On the first call no day has been selected on the calendar yet.
@@ -179,7 +179,7 @@ namespace Kakeibo_cs
                 this.menuCalendar.EndUpdate();
             }
 
-            if (calendarResetFlg || tmpIsChanged)
+            if (calendarResetFlg || wasChanged)
             {
                 this.summaryMonth();
             }
@@ -316,9 +316,9 @@ namespace Kakeibo_cs
             this.menuCalendar.PrevYear += this.prevYearAction;
         }
 
-        private void menuCalendar_SelectDay(Control arg1, DateTime arg2)
+        private void menuCalendar_SelectDay(Control c, DateTime date)
         {
-            this.setDate(arg2);
+            this.setDate(date);
         }
 
 
@@ -376,8 +376,8 @@ namespace Kakeibo_cs
             CommonLib.Drawing.BeginUpdate(this.borderPanelSummary);
             this.scrollPanelSummary.ClearControls();
 
-            List<DiaryData> Diaries = this.diary.GetSummaryInMonth(this.kakeibo.Date);
-            foreach (DiaryData data in Diaries)
+            List<DiaryData> diaries = this.diary.GetSummaryInMonth(this.kakeibo.Date);
+            foreach (DiaryData data in diaries)
             {
                 this.createSummary(data);
             }
