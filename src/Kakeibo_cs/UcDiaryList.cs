@@ -47,15 +47,15 @@ namespace Kakeibo_cs {
 			this.setHeadingLabelMonth(date);
 			this.scrollPanelDiaryList.BeginUpdate();
 			this.scrollPanelDiaryList.ClearControls();
-			List<DiaryData> l = this.diary.GetListInMonth(date);
-			foreach(DiaryData dd in l) {
-				this.designDiaryLabel(dd);
+			List<DiaryData> diaries = this.diary.GetListInMonth(date);
+			foreach(DiaryData data in diaries) {
+				this.designDiaryLabel(data);
 			}
 
 			this.scrollPanelDiaryList.EndUpdate();
 
 			// The empty-month message shows only when the month has no entries.
-			this.labelDiaryNothing.Visible = (l.Count == 0);
+			this.labelDiaryNothing.Visible = (diaries.Count == 0);
 			CommonLib.Drawing.EndUpdate(this.borderPanelDiaries);
 		}
 
