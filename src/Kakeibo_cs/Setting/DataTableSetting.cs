@@ -12,11 +12,11 @@ namespace Kakeibo_cs.Setting
         /// <summary>
         /// 指定した行を移動
         /// </summary>
-        /// <param name="rowIndex1">移動させる行</param>
+        /// <param name="rowIndex">移動させる行</param>
         /// <param name="posRowIndex">移動先の行</param>
-        internal void MoveRow(int rowIndex1, int posRowIndex)
+        internal void MoveRow(int rowIndex, int posRowIndex)
         {
-            DataRow src = this.Rows[rowIndex1];
+            DataRow src = this.Rows[rowIndex];
             DataRow temp = this.NewRow();
             temp.ItemArray = src.ItemArray;
             // Removal happens before insertion, so posRowIndex counts positions after the source
