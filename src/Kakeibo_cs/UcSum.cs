@@ -584,8 +584,6 @@ namespace Kakeibo_cs {
         }
 
         private void dgvMonths_CellMouseEnter(object sender, DataGridViewCellEventArgs e) {
-            DataGridView dgv = (DataGridView)sender;
-
             if (e.ColumnIndex >= 0 && e.RowIndex >= 0) {
                 if (e.ColumnIndex == this.dgvColumnGraphButton.DisplayIndex) {	// グラフボタンマウスオーバー
                     this.dgvMonths.Cursor = Cursors.Hand;
