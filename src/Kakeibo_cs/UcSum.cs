@@ -483,7 +483,7 @@ namespace Kakeibo_cs {
         private void setSize() {
 
             // グラフ
-            int graphMinHeight = 1000 / 10; // 100
+            int graphMinHeight = 100;
             // With the designer sizes this is 450 - 20 = 430, so heightMax is 43 * 5 = 215.
             int rightPanelHeight = this.panelRight.Height - this.dgvMonths.Top;
             int heightMax = rightPanelHeight / 10 * 5;
