@@ -519,19 +519,19 @@ namespace Kakeibo_cs {
 
             int dgvCheckWidth2 = 60;
             int dgvHeaderWidth2 = 25;
-            int plthDgvWidth = this.dgvMonths.GetClientSize().Width - dgvCheckWidth2 - dgvHeaderWidth2;
+            int sharedWidth = this.dgvMonths.GetClientSize().Width - dgvCheckWidth2 - dgvHeaderWidth2;
             // Columns.Count is 7 (six months and the graph button), and the row header plus the
             // six months make seven equal shares. For example, 716 - 60 - 25 = 631 gives 90 each
             // with 1 pixel left over.
-            int dgvRowHeader2Width = plthDgvWidth / this.dgvMonths.Columns.Count;	// 行ヘッダを除くヘッダに含まれるすべての領域を抜いたDGVの領域をカラム数で割った量
-            int dgvWidthModurase = plthDgvWidth % this.dgvMonths.Columns.Count;	// 割り切れなかった余分
+            int columnShareWidth = sharedWidth / this.dgvMonths.Columns.Count;	// 行ヘッダを除くヘッダに含まれるすべての領域を抜いたDGVの領域をカラム数で割った量
+            int leftoverWidth = sharedWidth % this.dgvMonths.Columns.Count;	// 割り切れなかった余分
 
-            this.dgvMonths.RowHeadersWidth = dgvRowHeader2Width + dgvHeaderWidth2;
+            this.dgvMonths.RowHeadersWidth = columnShareWidth + dgvHeaderWidth2;
             // Leftover pixels go one at a time, to the row header first and then to the columns in
             // order. The widths then add up exactly to the client width.
-            if (dgvWidthModurase > 0) {
+            if (leftoverWidth > 0) {
                 this.dgvMonths.RowHeadersWidth += 1;
-                dgvWidthModurase--;
+                leftoverWidth--;
             }
 
             int columnWidth;
@@ -540,11 +540,11 @@ namespace Kakeibo_cs {
                 if (column == this.dgvColumnGraphButton) {
                     columnWidth = dgvCheckWidth2;
                 } else {
-                    columnWidth = dgvRowHeader2Width;
+                    columnWidth = columnShareWidth;
                 }
-                if (dgvWidthModurase > 0) {
+                if (leftoverWidth > 0) {
                     columnWidth += 1;
-                    dgvWidthModurase--;
+                    leftoverWidth--;
                 }
                 column.Width = columnWidth;
             }
