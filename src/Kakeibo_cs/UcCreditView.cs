@@ -13,7 +13,7 @@ namespace Kakeibo_cs
     {
         private KakeiboAppli kakeibo;
         private CreditList creditList;
-        private global::Kakeibo_cs.DGV.Kakeibo dgv;
+        private DGV.Kakeibo dgv;
         private ColumnImage columnStamp;
         private AccountCredit accountCredit;
 
@@ -48,7 +48,7 @@ namespace Kakeibo_cs
             currentDateTime = DateTime.Today;
 
             //dgvCreate
-            dgv = new global::Kakeibo_cs.DGV.Kakeibo();
+            dgv = new DGV.Kakeibo();
             dgv.Location = new Point(5, 55);
             dgv.Size = new Size(520, 364);
             // Mono has already scaled the designer's controls to the font here (.NET scales them

@@ -250,7 +250,7 @@ namespace Kakeibo_cs {
         private void setHeadingLabel(DateTime dateTimeStart, DateTime dateTimeEnd) {
             this.headingLabelDate.DrawInit();
             this.headingLabelDate.DrawYm(dateTimeStart);
-            this.headingLabelDate.DrawImage(global::Kakeibo_cs.Properties.Resources.HeadingLabelDate, new Rectangle(146, 0, 15, 16));
+            this.headingLabelDate.DrawImage(Properties.Resources.HeadingLabelDate, new Rectangle(146, 0, 15, 16));
             this.headingLabelDate.DrawYm(dateTimeEnd);
             this.headingLabelDate.DrawFinish();
         }
