@@ -25,7 +25,7 @@ namespace Kakeibo_cs.DGV
         /// The separator's x is shared by the painted line and by the right-click split in
         /// OnMouseClick, so moving it changes both.
         /// </summary>
-        private Point sepalatePoint = new Point(165, 20);
+        private Point separatorPoint = new Point(165, 20);
 
         public SupportLayerCategory()
         {
@@ -88,10 +88,10 @@ namespace Kakeibo_cs.DGV
             }
             int categoryHeight = p.Y + padding + border;
 
-            int sepalate = 15;
+            int separatorGap = 15;
             // The favourites column starts after two category widths plus the 15 gap. This assumes
             // each category node is GetCategorySize().Width wide, as p.X += pic.Width does.
-            p = new Point(paddingTrue + SupportLayerNodeCategory.GetCategorySize().Width * categoryColumnCount + sepalate, headerHeight);
+            p = new Point(paddingTrue + SupportLayerNodeCategory.GetCategorySize().Width * categoryColumnCount + separatorGap, headerHeight);
             foreach (AccountFavoriteData data in favorite)
             {
                 // A tile shows its category's icon; a favourite saved without a category has none.
@@ -108,7 +108,7 @@ namespace Kakeibo_cs.DGV
 
             this.Width = SupportLayerNodeCategory.GetCategorySize().Width * categoryColumnCount
                 + SupportLayerNodeCategory.GetFavoriteSize().Width
-                + (padding + border) * 2 + sepalate;
+                + (padding + border) * 2 + separatorGap;
             // The panel is as tall as the longer of the two columns.
             this.Height =
             (categoryHeight > favoriteHeight) ? categoryHeight : favoriteHeight;
@@ -157,7 +157,7 @@ namespace Kakeibo_cs.DGV
         {
             base.OnPaintBackground(e);
 
-            e.Graphics.DrawLine(Pens.Gray, sepalatePoint.X, sepalatePoint.Y, 165, Height - 10);
+            e.Graphics.DrawLine(Pens.Gray, separatorPoint.X, separatorPoint.Y, 165, Height - 10);
         }
 
         protected override void keyDownLastNode()
@@ -272,7 +272,7 @@ namespace Kakeibo_cs.DGV
             // menu.
             if (e.Button == MouseButtons.Right)
             {
-                if (e.X < sepalatePoint.X)
+                if (e.X < separatorPoint.X)
                 {
                     showCategoryContextMenu(this, e);
                 }
