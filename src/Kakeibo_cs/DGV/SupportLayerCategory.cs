@@ -79,7 +79,7 @@ namespace Kakeibo_cs.DGV
                 }
                 nodeCount++;
             }
-            if (nodeCount % 2 == 1)
+            if (nodeCount % categoryColumnCount == 1)
             {
                 // With an odd count the last row was never closed by the right-column branch, so
                 // its height is added here. The last control is the last category node, because
@@ -157,7 +157,7 @@ namespace Kakeibo_cs.DGV
         {
             base.OnPaintBackground(e);
 
-            e.Graphics.DrawLine(Pens.Gray, separatorPoint.X, separatorPoint.Y, 165, Height - 10);
+            e.Graphics.DrawLine(Pens.Gray, separatorPoint.X, separatorPoint.Y, separatorPoint.X, Height - 10);
         }
 
         protected override void keyDownLastNode()
