@@ -39,20 +39,20 @@ namespace Kakeibo_cs.DGV {
         public SupportLayerNodeCategory(CategoryData category) {
             // The size is set before Text, and getPixel is assigned last; every step here runs
             // before the ParentChanged handler can draw.
-            constract(category);
+            construct(category);
             Size = GetCategorySize();
             Text = category.Name;
             getPixel = anzumojiPixelCategory;
         }
 
         public SupportLayerNodeCategory(AccountFavoriteData fav) {
-            constract(fav.Category);
+            construct(fav.Category);
             Size = GetFavoriteSize();
             Text = fav.Content;
             getPixel = anzumojiPixelFavorite;
         }
 
-        private void constract(CategoryData category) {
+        private void construct(CategoryData category) {
             this.category = category;
             enterBgColor  = (category.InEx == CategoryInEx.Expenditure) ? colorEnterExpenditure : colorEnterIncome;
 
@@ -94,7 +94,7 @@ namespace Kakeibo_cs.DGV {
             // below applies.
             g.TextRenderingHint             = TextRenderingHint.ClearTypeGridFit;
             // フォント
-            getPixel(str, out int fPixel, out float magmification);
+            getPixel(str, out int fPixel, out float magnification);
             Font font                       = FontResource.Anzumoji(fPixel);
             g.TextRenderingHint             = TextRenderingHint.AntiAlias;
             using (Brush brush              =new SolidBrush(Color.FromArgb(255, 10, 10, 10)))
@@ -119,7 +119,7 @@ namespace Kakeibo_cs.DGV {
                     // Each glyph advance is scaled by the magnification and truncated to whole
                     // pixels, so text is squeezed without changing the font size. Example: a
                     // measured width of 15.0 at 0.6 advances xx by 9.
-                    xx             += (int)(cs.Width * magmification);
+                    xx             += (int)(cs.Width * magnification);
                 }
             }
         }
@@ -206,10 +206,10 @@ namespace Kakeibo_cs.DGV {
         }
 
         /// <summary>Encoder取得</summary>
-        private static System.Drawing.Imaging.ImageCodecInfo GetEncoderInfo(string mineType) {
+        private static System.Drawing.Imaging.ImageCodecInfo GetEncoderInfo(string mimeType) {
             var encoders                = System.Drawing.Imaging.ImageCodecInfo.GetImageEncoders();
             foreach (var info in encoders) {
-                if (info.MimeType  == mineType) return info;
+                if (info.MimeType  == mimeType) return info;
             }
             return null;
         }
