@@ -27,9 +27,9 @@ namespace Kakeibo_cs.DGV {
         /// <summary>ハイライト色 : 支出</summary>
         protected Color colorEnterExpenditure = Color.FromArgb(239, 190, 191);
 
-        private delegate void gpix(string str, out int pixel, out float magnification);
+        private delegate void PixelGetter(string str, out int pixel, out float magnification);
 
-        private gpix          getPixel;
+        private PixelGetter   getPixel;
 
         // 右クリック動作
         public Action<Control, MouseEventArgs>  ShowContextMenu;
