@@ -107,8 +107,7 @@ namespace Kakeibo_cs.DGV {
                 // Vertical centre for the label, used with LineAlignment.Center; in a
                 // 24-pixel-high tile the text centre sits one pixel below the middle.
                 float cy            = 13;
-                string s = str;
-                foreach (char c in s) {
+                foreach (char c in str) {
                     SizeF cs        = CharFunc.FontSize(c, g, font);
                     // This character gets an extra 3 pixels of space before it is drawn, on top of
                     // the previous character's scaled advance.
@@ -176,8 +175,7 @@ namespace Kakeibo_cs.DGV {
         /// <summary>全部半角英数か</summary>
         private bool isAlnumOnly(string str) {
             bool ret = true;
-            string s =str;
-            foreach (char c in s) {
+            foreach (char c in str) {
                 // A space makes the string count as not alphanumeric-only, so labels with spaces
                 // use the tighter mixed-width rules.
                 if (!CharFunc.IsAlnum(c) || (c == ' ')) {
