@@ -103,7 +103,7 @@ namespace Kakeibo_cs.DGV {
                 stringFormat.LineAlignment      =StringAlignment.Center;
 
                 // x方向　アイコンの後 (文字毎にピクセルで計算する)
-                int xx              = 23;
+                int x               = 23;
                 // Vertical centre for the label, used with LineAlignment.Center; in a
                 // 24-pixel-high tile the text centre sits one pixel below the middle.
                 float cy            = 13;
@@ -112,13 +112,13 @@ namespace Kakeibo_cs.DGV {
                     // This character gets an extra 3 pixels of space before it is drawn, on top of
                     // the previous character's scaled advance.
                     if (c == 'ッ') {
-                        xx         += 3;
+                        x          += 3;
                     }
-                    g.DrawString(c.ToString(), font, brush, xx, cy, stringFormat);
+                    g.DrawString(c.ToString(), font, brush, x, cy, stringFormat);
                     // Each glyph advance is scaled by the magnification and truncated to whole
                     // pixels, so text is squeezed without changing the font size. Example: a
-                    // measured width of 15.0 at 0.6 advances xx by 9.
-                    xx             += (int)(cs.Width * magnification);
+                    // measured width of 15.0 at 0.6 advances x by 9.
+                    x              += (int)(cs.Width * magnification);
                 }
             }
         }
