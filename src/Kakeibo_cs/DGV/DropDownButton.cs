@@ -84,7 +84,7 @@ namespace Kakeibo_cs.DGV
 		/// </summary>
 		public void MouseEnterProc()
 		{
-			this.Image = (Image)this.imageEnter;
+			this.Image = this.imageEnter;
 		}
 
 		/// <summary>
@@ -92,7 +92,7 @@ namespace Kakeibo_cs.DGV
 		/// </summary>
 		public void MouseLeaveProc()
 		{
-			this.Image = (Image)this.imageNormal;
+			this.Image = this.imageNormal;
 		}
 
 		/// <summary>
@@ -100,7 +100,7 @@ namespace Kakeibo_cs.DGV
 		/// </summary>
 		public void ClickProc()
 		{
-			this.Image = (Image)this.imagePushed;
+			this.Image = this.imagePushed;
 
 			if (this.SupportLayer != null)
 			{
