@@ -224,7 +224,7 @@ namespace Kakeibo_cs.DGV {
 			if (RelationCell == null || RelationCell.DataGridView == null || RelationCell.DataGridView.EditingControl == null || !(RelationCell.DataGridView.EditingControl is LayerTextBoxEditingControl)) {
 				return false;
 			}
-			var tb = (LayerTextBox)(object)RelationCell.DataGridView.EditingControl;
+			var tb = (LayerTextBox)RelationCell.DataGridView.EditingControl;
 			if (c == tb || c == tb.DropDownButton) {
 				return true;
 			}
