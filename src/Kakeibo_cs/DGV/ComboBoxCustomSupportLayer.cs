@@ -159,9 +159,9 @@ namespace Kakeibo_cs.DGV {
 		/// index 6 is in the last row; Down from 4 goes to 6, since 7 is past lastIndex.
 		/// </summary>
 		protected virtual void keySelectNode(Keys keyCode) {
-			var tmp = nodeList.Count % horizontalNodeCount;
+			var shortRowCount = nodeList.Count % horizontalNodeCount;
 			var currentX = (int)currentNodeIndex % horizontalNodeCount;
-			var bottom = tmp == 0 ? nodeList.Count - horizontalNodeCount : nodeList.Count - tmp;
+			var bottom = shortRowCount == 0 ? nodeList.Count - horizontalNodeCount : nodeList.Count - shortRowCount;
 			var currentBottom = currentNodeIndex >= bottom;
 			var lastIndex = nodeList.Count - 1;
 			switch (keyCode) {
