@@ -27,7 +27,7 @@ namespace Kakeibo_cs.DGV
 			// with no padding gives 96.
 			cell.Width = this.OwningColumn.Width - c.DefaultCellStyle.Padding.Left - c.DefaultCellStyle.Padding.Right - 4;
 			// The shared editing control asks the cell now being edited, and only that one.
-			cell.GetRectangleForDropDownButton = GetCellRectanbleFromDataGridView;
+			cell.GetRectangleForDropDownButton = GetCellRectangleFromDataGridView;
 			cell.Cell = this;
 		}
 
@@ -37,7 +37,7 @@ namespace Kakeibo_cs.DGV
 		/// 座標と各状態の誤差がないように丁寧に順番に取得しているのでセルの変更は重い気がする
 		/// </summary>
 		/// <returns></returns>
-		public Rectangle GetCellRectanbleFromDataGridView()
+		public Rectangle GetCellRectangleFromDataGridView()
 		{
 			if (this.DataGridView == null)
 				return new Rectangle();
