@@ -21,14 +21,14 @@ namespace Kakeibo_cs.DGV
 			base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
 			LayerTextBoxColumn c = (LayerTextBoxColumn)this.OwningColumn;
 
-			LayerTextBoxEditingControl cell = (LayerTextBoxEditingControl)this.DataGridView.EditingControl;
-			cell.DropDownButton = c.DropDownButton;
+			LayerTextBoxEditingControl editingControl = (LayerTextBoxEditingControl)this.DataGridView.EditingControl;
+			editingControl.DropDownButton = c.DropDownButton;
 			// The width leaves room for the column's padding plus 4 pixels, so a 100 px column
 			// with no padding gives 96.
-			cell.Width = this.OwningColumn.Width - c.DefaultCellStyle.Padding.Left - c.DefaultCellStyle.Padding.Right - 4;
+			editingControl.Width = this.OwningColumn.Width - c.DefaultCellStyle.Padding.Left - c.DefaultCellStyle.Padding.Right - 4;
 			// The shared editing control asks the cell now being edited, and only that one.
-			cell.GetRectangleForDropDownButton = GetCellRectangleFromDataGridView;
-			cell.Cell = this;
+			editingControl.GetRectangleForDropDownButton = GetCellRectangleFromDataGridView;
+			editingControl.Cell = this;
 		}
 
 
