@@ -49,11 +49,11 @@ namespace Kakeibo_cs.DGV
 				this.DataGridView.CurrentCell.RowIndex,
 				false);
 			// The grid's default padding is removed, so the button fits inside the padded area.
-			Padding dvgPad = this.DataGridView.DefaultCellStyle.Padding;
-			r.X += dvgPad.Left;
-			r.Y += dvgPad.Top;
-			r.Width -= (dvgPad.Left + dvgPad.Right);
-			r.Height -= (dvgPad.Top + dvgPad.Bottom);
+			Padding dgvPad = this.DataGridView.DefaultCellStyle.Padding;
+			r.X += dgvPad.Left;
+			r.Y += dgvPad.Top;
+			r.Width -= (dgvPad.Left + dgvPad.Right);
+			r.Height -= (dgvPad.Top + dgvPad.Bottom);
 			return r;
 		}
 		public override Type EditType
