@@ -45,15 +45,15 @@ namespace Kakeibo_cs.DGV
 
             // Separators are removed before parsing, so "1,234" becomes 1234.
             string str = ((string)formattedValue).Replace(",", "");
-            int converter;
+            int amount;
             // Text that is not a number, or is outside the int range, gives null instead of an
             // error.
-            if (!int.TryParse(str, out converter))
+            if (!int.TryParse(str, out amount))
             {
                 return null;
             }
 
-            return converter;
+            return amount;
         }
 
 		public override object Clone()
