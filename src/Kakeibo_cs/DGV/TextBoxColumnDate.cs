@@ -31,17 +31,17 @@ namespace Kakeibo_cs.DGV
             }
 
             // Throws if the cell is used in any other column type.
-            TextBoxColumnDate com = (TextBoxColumnDate)this.OwningColumn;
+            TextBoxColumnDate column = (TextBoxColumnDate)this.OwningColumn;
 
             // The value must be a boxed int day of the month.
             int iday = (int)value;
 
-            if (com.Date != null)
+            if (column.Date != null)
             {
                 // Example: Date 2020-05-xx and day 3 give "20200503", and then a display such as
                 // "3（日）".
                 DateTime dt = DateParse.Ymd(
-                    ((DateTime)com.Date).ToString("yyyyMM") + iday.ToString("00"));
+                    ((DateTime)column.Date).ToString("yyyyMM") + iday.ToString("00"));
                 return iday.ToString() + "（" + CommonLib.Date.GetWeek1Str(dt) + "）";
             }
 
