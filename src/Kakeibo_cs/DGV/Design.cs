@@ -116,30 +116,30 @@ namespace Kakeibo_cs.DGV
             this.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.None;
             this.RowHeadersBorderStyle = DataGridViewHeaderBorderStyle.None;
 
-            DataGridViewCellStyle style1 = new DataGridViewCellStyle();
-            style1.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            style1.BackColor = Color.FromArgb(255, 231, 149);
+            DataGridViewCellStyle headerStyle = new DataGridViewCellStyle();
+            headerStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            headerStyle.BackColor = Color.FromArgb(255, 231, 149);
             // Character set 128 is the Shift-JIS set, needed for Japanese text in this font.
-            style1.Font = new Font("MS UI Gothic", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(128)));
-            style1.ForeColor = SystemColors.WindowText;
-            style1.Padding = new Padding(0, 1, 0, 1);
-            style1.SelectionBackColor = SystemColors.Highlight;
-            style1.SelectionForeColor = SystemColors.HighlightText;
-            style1.WrapMode = DataGridViewTriState.True;
-            this.ColumnHeadersDefaultCellStyle = style1;
+            headerStyle.Font = new Font("MS UI Gothic", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(128)));
+            headerStyle.ForeColor = SystemColors.WindowText;
+            headerStyle.Padding = new Padding(0, 1, 0, 1);
+            headerStyle.SelectionBackColor = SystemColors.Highlight;
+            headerStyle.SelectionForeColor = SystemColors.HighlightText;
+            headerStyle.WrapMode = DataGridViewTriState.True;
+            this.ColumnHeadersDefaultCellStyle = headerStyle;
             this.ColumnHeadersHeight = 20;
             this.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
 
-            DataGridViewCellStyle style2 = new DataGridViewCellStyle();
-            style2.Alignment = DataGridViewContentAlignment.MiddleLeft;
-            style2.BackColor = SystemColors.Window;
-            style2.Font = new Font("MS UI Gothic", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(128)));
-            style2.ForeColor = SystemColors.ControlText;
-            style2.Padding = new Padding(2);
-            style2.SelectionBackColor = SystemColors.GradientActiveCaption;
-            style2.SelectionForeColor = SystemColors.ControlText;
-            style2.WrapMode = DataGridViewTriState.False;
-            this.DefaultCellStyle = style2;
+            DataGridViewCellStyle cellStyle = new DataGridViewCellStyle();
+            cellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            cellStyle.BackColor = SystemColors.Window;
+            cellStyle.Font = new Font("MS UI Gothic", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(128)));
+            cellStyle.ForeColor = SystemColors.ControlText;
+            cellStyle.Padding = new Padding(2);
+            cellStyle.SelectionBackColor = SystemColors.GradientActiveCaption;
+            cellStyle.SelectionForeColor = SystemColors.ControlText;
+            cellStyle.WrapMode = DataGridViewTriState.False;
+            this.DefaultCellStyle = cellStyle;
 
             this.ResumeLayout(false);
         }
