@@ -291,14 +291,14 @@ namespace Kakeibo_cs.DGV
                         // マウスカーソルが列幅調整のカーソルのとき、ソートマーク描画しない
                         if (this.Cursor != Cursors.SizeWE)
                         {
-                            // Despite the name, this is true only when hovering the sorted column;
-                            // the image is flipped for every other column.
-                            bool isAsc = sortedColumnIndex == e.ColumnIndex;
+                            // True only when hovering the sorted column; the image is flipped for
+                            // every other column.
+                            bool isSortedColumn = sortedColumnIndex == e.ColumnIndex;
 
                             // The resource property reads a new Bitmap each time, so RotateFlip
                             // changes only this paint's image, which is released after drawing.
                             Bitmap img = Kakeibo_cs.Properties.Resources.DropDownButtonClick;
-                            if (!isAsc)
+                            if (!isSortedColumn)
                             {
                                 img.RotateFlip(RotateFlipType.Rotate180FlipX);
                             }
