@@ -69,15 +69,15 @@ namespace Kakeibo_cs.DGV {
 		}
 
 		/// <summary>
-		/// WM_MOUSEACTIVATE answered with MA_ACTIVATE here, bypassing the base handler, so clicks
+		/// WM_MOUSEACTIVATE answered with MA_NOACTIVATE here, bypassing the base handler, so clicks
 		/// on the panel are not processed through the default activation path.
 		/// </summary>
 		protected override void WndProc(ref Message m) {
 			/*アクティブにしない*/
-			const int MA_ACTIVATE = 0x0003;
+			const int MA_NOACTIVATE = 0x0003;
 			const int WM_MOUSEACTIVATE = 0x0021;
 			if (WM_MOUSEACTIVATE == m.Msg) {
-				m.Result = (IntPtr)MA_ACTIVATE;
+				m.Result = (IntPtr)MA_NOACTIVATE;
 				return;
 			}
 			base.WndProc(ref m);
