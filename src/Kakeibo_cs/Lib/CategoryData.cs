@@ -1,165 +1,161 @@
+using System;
 using System.Collections.Generic;
-
+using System.Drawing;
 using CommonLib;
-using System.Data;
 
 namespace Kakeibo_cs.Lib
 {
     /// <summary>
-    /// Categories loaded from the Category table, keyed by Id in Sort order.
+    /// Comparison is by database Id, so instances that have not been registered yet all have Id 0
+    /// and compare as equal.
     /// </summary>
-    public class CategoryList
+    public class CategoryData : IComparable
     {
-        /** <id, CategoryData> */
-        public Dictionary<int, CategoryData> Rows = new Dictionary<int, CategoryData>();
+        /// <summary>
+        /// カテゴリデータベースのID
+        /// </summary>
+        private int id;
+        /// <summary>
+        /// Category.IsRegisterd が true のときのみ利用可能.
+        /// </summary>
+        public int Id { get { return id; } }
 
         /// <summary>
-        /// 使用中かのフラグが立っているデータ数
+        /// Category.IsRegisterd が false の場合, nullが返る.
         /// </summary>
-        private int useCount = 0;
-
-        public int UseCount { get { return useCount; } }
-
-        public CategoryList()
+        public string IconName
         {
-            Read();
+            // iconImage stays null only when the CategoryData(int) constructor was used, so this
+            // returns null for those instances.
+            get { return iconImage == null ? null : iconImage.Name; }
+            set { iconImage = new CategoryIconImage(value); }
         }
-
-        public void Read()
-        {
-            string sql = "SELECT * FROM Category ORDER BY Sort";
-            sqlExecute(sql);
-        }
+        private CategoryIconImage iconImage;
 
         /// <summary>
-        /// クエリ結果をRowsに格納する
+        /// Category.IsRegisterd が false の場合, null が返る.
         /// </summary>
-        /// <param name="sql1"></param>
-        protected void sqlExecute(string sql1)
+        public Bitmap IconImage { get { return iconImage == null ? null : iconImage.Image; } }
+
+        /// <summary>
+        /// 並び順
+        /// </summary>
+        public int Sort = 0;
+        /// <summary>
+        /// 使用するか
+        /// </summary>
+        public bool Use;
+        /// <summary>
+        /// カテゴリ名
+        /// </summary>
+        public string Name = null;
+        public CategoryInEx InEx;
+        /// <summary>
+        /// 任意の文字列
+        /// </summary>
+        public string Memo = null;
+
+        
+        
+        /// <summary>
+        /// カテゴリがデータベースに登録されているかどうか
+        /// </summary>
+        public bool IsRegisterd { get { return Id != 0; } }
+        
+        /// <summary>
+        /// アイコン無しのカテゴリを作成する.
+        /// </summary>
+        public CategoryData()
         {
-            IDatabaseAccess kdb = UserDatabase.GetDatabase();
+            // A new category starts with the icon name "None", so an INSERT from Update stores
+            // that name even if no icon was ever chosen.
+            IconName = "None";
+        }
 
-            DataTable dt = kdb.Select(sql1);
-            // Rows and useCount are reset together so a repeated Read never keeps stale entries or
-            // double counts.
-            Rows.Clear();
-            useCount = 0;
-            foreach (DataRow Row in dt.Rows)
+        public CategoryData(int id)
+        {
+            this.id = id;
+        }
+        public override string ToString()
+        {
+            return Name;
+        }
+        /// <summary>
+        /// 現在のカテゴリ情報で更新する.
+        /// </summary>
+        public void Update()
+        {
+            IDatabaseAccess dba = UserDatabase.GetDatabase();
+
+            Dictionary<string, object> param = new Dictionary<string, object>();
             {
-                // SQLite returns the Id as a 64-bit integer, so it is unboxed as long before
-                // narrowing to int.
-                CategoryData catData = new CategoryData((int)(long)Row["Id"]);
-                catData.Name = (string)Row["Name"];
-                catData.IconName = (string)Row["Icon"];
-                catData.InEx = (CategoryInEx)(int)Row["InEx"];
-                catData.Sort = (int)Row["Sort"];
-                catData.Use = (int)Row["Use"] == 1;
+                param["@Name"] = Name;
+                param["@Icon"] = IconName;
+                param["@Use"] = Use ? 1 : 0;
+                param["@Memo"] = Memo;
+                string sql;
+                // The UPDATE never writes InEx, so a saved category keeps its InEx. The INSERT
+                // ignores the Sort field.
+                if (IsRegisterd)
+                {
+                    sql = "UPDATE Category SET Name=@Name, Icon=@Icon, Sort=@Sort, Use=@Use, Memo=@Memo WHERE Id = @Id";
+                    param["@Id"] = Id;
+                    param["@Sort"] = Sort;
+                    dba.Execute(sql, param);
+                }
+                else
+                {
+                    // A new row goes after the current maximum Sort, or gets 1 when the table is
+                    // empty. For example, existing Sorts 1, 2 and 5 give the new row 6.
+                    sql = @"
+                    INSERT INTO Category (Name,Icon,InEx,Use,Sort,Memo)
+                    SELECT @Name,@Icon,@InEx,@Use,
+                      CASE WHEN MAX(Sort) IS NULL THEN 1
+                           ELSE MAX(Sort)+1 END,
+                      @Memo
+                      FROM Category";
 
-                // Memo may be NULL in the table; "as" yields null instead of throwing.
-                catData.Memo = Row["Memo"] as string;
+                    param["@InEx"] = InEx;
+                    dba.Execute(sql, param);
 
-                // Ids are unique keys; a duplicate Id in the result would throw here.
-                Rows.Add(catData.Id, catData);
+                    // Reading back the new rowid makes IsRegisterd true, so a later Update takes
+                    // the UPDATE path. SQLite returns the rowid as Int64, which is why it is
+                    // unboxed to long first.
+                    sql = "SELECT last_insert_rowid()";
+                    System.Data.DataTable dt = dba.Select(sql);
+                    System.Data.DataRow row = dt.Rows[0];
+                    id = (int)(long)row[0];
+                }
 
-                if (catData.Use) useCount++;
+            }
+        }
+        /// <summary>
+        /// カテゴリをデータベースから削除する.
+        /// すでに削除済みの場合は何もしない.
+        /// 削除後ID, アイコンは保持するため, 再度削除はできない(登録されていないカテゴリから情報が変わるわけではない).
+        /// 
+        /// </summary>
+        public void Delete()
+        {
+            IDatabaseAccess dba = UserDatabase.GetDatabase();
+            // Unregistered instances send no SQL. The id is not cleared afterwards, so IsRegisterd
+            // stays true after the delete.
+            if (IsRegisterd)
+            {
+                string sql = "DELETE FROM Category WHERE Id = @Id";
+                Dictionary<string, object> param = new Dictionary<string, object>();
+                param["@Id"] = id;
+                dba.Execute(sql, param);
             }
         }
 
-        /** 指定したデータの使用中フラグを調べる */
-        public bool IsUse(int id)
+        public int CompareTo(object obj)
         {
-            if (this[id] != null && this[id].Use == true) return true;
-            return false;
-        }
-
-        /** 指定したデータが存在するか調べる */
-        public bool IsExists(int id)
-        {
-            if (this[id] == null) return false;
-            return true;
-        }
-
-        /** 指定したIDのデータを返す */
-        public CategoryData this[int id]
-        {
-            get
-            {
-                // Unknown ids yield null rather than throwing, which IsUse and IsExists depend on.
-                if (!Rows.ContainsKey(id)) return null;
-                return Rows[id];
-            }
-        }
-
-        /** 名前から検索 */
-        public CategoryData SearchName(string str)
-        {
-            foreach (KeyValuePair<int, CategoryData> kv in Rows)
-            {
-                CategoryData data = kv.Value;
-                // Returns the first match in Rows order; duplicate names return only one of them.
-                if (data.Name == str) return data;
-            }
-            return null;
-        }
-    }
-
-
-    /**
-	 * 補助科目設定専用のカテゴリリスト
-	 */
-    class AccountCategorySetting : CategoryList
-    {
-        internal AccountCategorySetting()
-        {
-            //補助科目使用中のみ条件を外す
-            string sql = "SELECT * FROM Category ORDER BY Sort";
-            sqlExecute(sql);
-        }
-
-        /** 指定した2つのデータの表示順を交換 */
-        internal void ExchangeSort(CategoryData data1, CategoryData data2)
-        {
-            //sortを交換してセーブ
-            int temp = data1.Sort;
-            data1.Sort = data2.Sort;
-            // Each side is saved separately, so a failure on the second Update leaves both rows
-            // with the same Sort.
-            data1.Update();
-
-            data2.Sort = temp;
-            data2.Update();
-        }
-
-        /**
-		 * 利用可能なアイコン一覧をリストで返す
-		 */
-        internal List<CategoryIconImage> IconList()
-        {
-            //固定
-            string[] iconNames = { "None", "Bonus", "Buil", "Car", "Clothes", "Coin", "Daily", "Education", "Food", "Gama", "Home", "Hospital", "Maple", "Movie", "Salarie", "Social", "Tap" };
-            List<CategoryIconImage> list = new List<CategoryIconImage>(iconNames.Length);
-            foreach (string s in iconNames) list.Add(new CategoryIconImage(s));
-            return list;
-        }
-
-        /** account_cshで使われているか調べる */
-        internal bool IsCategoryUsedInAccount(CategoryData data)
-        {
-            Account account = new Account();
-            return account.IsCategoryUsed(data);
-        }
-
-        /** 渡したカテゴリを破棄する */
-        internal void DeleteData(CategoryData data)
-        {
-            //account_csh処理
-            Account account = new Account();
-            // Account references go first, then rows left empty, and the category row last.
-            account.DeleteCategory(data);
-            //空白行削除
-            account.DeleteEmptyAccountRow();
-            //Category削除
-            data.Delete();
+            CategoryData cd = obj as CategoryData;
+            // Null or a non-CategoryData object always sorts after this one. For example, ids 3
+            // and 7 give -4.
+            if (cd == null) return -1;
+            return id - cd.Id;
         }
     }
 }
