@@ -24,7 +24,7 @@ namespace Kakeibo_cs.Lib
             data2.Update();
         }
 
-        internal bool IsCategoryUsedInAccount(CreditData data)
+        internal bool IsCreditUsedInAccount(CreditData data)
         {
             Account ac = new Account();
 

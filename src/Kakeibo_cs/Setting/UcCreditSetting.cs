@@ -56,7 +56,7 @@ namespace Kakeibo_cs.Setting
 
 		protected override bool isUsed( CreditData data )
 		{
-			return setting.IsCategoryUsedInAccount( data ) || AccountFavorite.IsCreditUsed( data );
+			return setting.IsCreditUsedInAccount( data ) || AccountFavorite.IsCreditUsed( data );
 		}
 
 		protected override void exchangeSort( CreditData data1 , CreditData data2 ) { setting.ExchangeSort( data1 , data2 ); }
