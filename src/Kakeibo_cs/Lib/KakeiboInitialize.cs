@@ -169,8 +169,8 @@ namespace Kakeibo_cs.Lib
 		{
             // True means tables already exist. False means a fresh or rebuilt file that needs
             // initial rows.
-            bool isEmptyDatabase = CommonDatabase.ConnectAndCheck();
-			if(!isEmptyDatabase)
+            bool hasTables = CommonDatabase.ConnectAndCheck();
+			if(!hasTables)
 			{
 				// テーブルがないので作成
                 if(Creating != null)
