@@ -321,8 +321,6 @@ namespace Kakeibo_cs.Lib
             // credit is set.
             UpdateResult r = updateCore(sql);
 
-            AccountCreditData acd = new AccountCreditData(id);
-
             if (Credit != null)
             {
                 // クレジット情報がある場合
@@ -362,9 +360,7 @@ namespace Kakeibo_cs.Lib
             SetCreditConfirm(CreditConfirmType.Unnecessary);
 
             string sql = "DELETE FROM "+tablename+" WHERE Id = "+id+";";
-            UpdateResult r = deleteCore(sql);
-
-            return r;
+            return deleteCore(sql);
 
         }
         protected UpdateResult deleteCore(string sql)
