@@ -7,9 +7,9 @@ namespace Kakeibo_cs.Lib
         internal AccountCreditSetting()
             : base(ConstractType.NoRead)
         {
-            var sql1 = "SELECT * FROM Credit ORDER BY Sort";
+            var sql = "SELECT * FROM Credit ORDER BY Sort";
 
-            sqlExecute(sql1);
+            sqlExecute(sql);
         }
 
         /// <summary>

@@ -53,7 +53,7 @@ namespace Kakeibo_cs.Lib
                     }
                 }
             }
-            var sql1 = "SELECT Content,Date FROM AccountRow "
+            var sql = "SELECT Content,Date FROM AccountRow "
                 + "WHERE Date BETWEEN @DateStart AND @DateEnd AND content IS NOT NULL"
                 + (cate != null ? " AND CategoryId = @CategoryId" : "") + searchStr;
             // When the target month is the current month the window is 12 months back to 6 ahead
@@ -73,12 +73,12 @@ namespace Kakeibo_cs.Lib
                 sqls["@CategoryId"] = cate.Id;
             }
 
-            DataTable dt1 = db.Select(sql1, sqls);
+            DataTable dt = db.Select(sql, sqls);
 
             //加重
             Dictionary<string, int> dic = new Dictionary<string, int>();
             int weight;
-            foreach (DataRow dr in dt1.Rows)
+            foreach (DataRow dr in dt.Rows)
             {
                 // A row dated within one month of today scores 3, within three months 2, otherwise
                 // 1, and scores add up per distinct content. For example, two recent entries and
@@ -145,16 +145,16 @@ namespace Kakeibo_cs.Lib
             {
                 string yomi = null;
                 //辞書があればその読みを使用
-                var sql1 = "SELECT Yomi FROM WordYomi WHERE Word = @Word";
-                Dictionary<string, object> dicParam1 = new Dictionary<string, object>();
-                dicParam1["@Word"] = str;
-                var dt1 = db.Select(sql1, dicParam1);
+                var sql = "SELECT Yomi FROM WordYomi WHERE Word = @Word";
+                Dictionary<string, object> dicParam = new Dictionary<string, object>();
+                dicParam["@Word"] = str;
+                var dt = db.Select(sql, dicParam);
 
                 // A reading from the WordYomi dictionary takes precedence over the IME reverse
                 // conversion.
-                if (dt1.Rows.Count > 0)
+                if (dt.Rows.Count > 0)
                 {
-                    yomi = dt1.Rows[0]["Yomi"] as string;
+                    yomi = dt.Rows[0]["Yomi"] as string;
                 }
                 else
                 {

@@ -34,12 +34,12 @@ namespace Kakeibo_cs.Lib
         /// <summary>
         /// クエリ結果をRowsに格納する
         /// </summary>
-        /// <param name="sql1"></param>
-        protected void sqlExecute(string sql1)
+        /// <param name="sql"></param>
+        protected void sqlExecute(string sql)
         {
             IDatabaseAccess kdb = UserDatabase.GetDatabase();
 
-            DataTable dt = kdb.Select(sql1);
+            DataTable dt = kdb.Select(sql);
             // Rows and useCount are reset together so a repeated Read never keeps stale entries or
             // double counts.
             Rows.Clear();

@@ -45,15 +45,15 @@ namespace Kakeibo_cs.Lib
 
         private void Read()
         {
-            var sql1 = "SELECT * FROM Credit ORDER BY Sort";
-            sqlExecute(sql1);
+            var sql = "SELECT * FROM Credit ORDER BY Sort";
+            sqlExecute(sql);
         }
 
-        protected void sqlExecute(string sql1)
+        protected void sqlExecute(string sql)
         {
             var db = UserDatabase.GetDatabase();
-            var dt1 = db.Select(sql1);
-            foreach (DataRow dr in dt1.Rows)
+            var dt = db.Select(sql);
+            foreach (DataRow dr in dt.Rows)
             {
                 // SQLite returns integer keys as long, so the value is unboxed as long before
                 // narrowing to int.

@@ -14,15 +14,15 @@ namespace Kakeibo_cs.Lib
         public WordYomiList()
         {
             var db = CommonDatabase.GetDatabase();
-            var sql1 = "SELECT * FROM WordYomi";
+            var sql = "SELECT * FROM WordYomi";
 
-            DataTable dt1 = db.Select(sql1);
-            WordYomiData data1;
-            foreach (DataRow dr in dt1.Rows)
+            DataTable dt = db.Select(sql);
+            WordYomiData data;
+            foreach (DataRow dr in dt.Rows)
             {
-                data1 = new WordYomiData(dr["Word"] as string);
-                data1.Yomi = dr["Yomi"] as string;
-                this.Add(data1);
+                data = new WordYomiData(dr["Word"] as string);
+                data.Yomi = dr["Yomi"] as string;
+                this.Add(data);
             }
         }
     }
