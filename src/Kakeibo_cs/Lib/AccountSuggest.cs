@@ -26,7 +26,7 @@ namespace Kakeibo_cs.Lib
         {
             IDatabaseAccess db = UserDatabase.GetDatabase();
             //文字列を取得
-            Dictionary<string, object> sqls = new Dictionary<string, object>();
+            Dictionary<string, object> param = new Dictionary<string, object>();
             string searchStr = "";
             if ((str != null) && (str != ""))
             {
@@ -37,7 +37,7 @@ namespace Kakeibo_cs.Lib
                     searchStr = " AND Content Like @Sugg ESCAPE '^'";
                     // Prefix match: the escaped text plus "%" finds contents that start with what
                     // was typed.
-                    sqls["@Sugg"] = db.EscapeLike(str, "^") + "%";
+                    param["@Sugg"] = db.EscapeLike(str, "^") + "%";
                 }
                 else
                 {
@@ -49,7 +49,7 @@ namespace Kakeibo_cs.Lib
                     if (suggSearch != null)
                     {
                         searchStr = " AND SuggestSearch Like @Sugg ESCAPE '^'";
-                        sqls["@Sugg"] = db.EscapeLike(suggSearch, "^") + "%";
+                        param["@Sugg"] = db.EscapeLike(suggSearch, "^") + "%";
                     }
                 }
             }
@@ -60,20 +60,20 @@ namespace Kakeibo_cs.Lib
             // of today; otherwise it is 9 months either side of the target date.
             if (date.ToString("yyyyMM") == DateTime.Today.ToString("yyyyMM"))
             {
-                sqls["@DateStart"] = DateTime.Today.AddMonths(-12).ToString("yyyyMMdd");
-                sqls["@DateEnd"] = DateTime.Today.AddMonths(6).ToString("yyyyMMdd");
+                param["@DateStart"] = DateTime.Today.AddMonths(-12).ToString("yyyyMMdd");
+                param["@DateEnd"] = DateTime.Today.AddMonths(6).ToString("yyyyMMdd");
             }
             else
             {
-                sqls["@DateStart"] = date.AddMonths(-9).ToString("yyyyMMdd");
-                sqls["@DateEnd"] = date.AddMonths(9).ToString("yyyyMMdd");
+                param["@DateStart"] = date.AddMonths(-9).ToString("yyyyMMdd");
+                param["@DateEnd"] = date.AddMonths(9).ToString("yyyyMMdd");
             }
             if (cate != null)
             {
-                sqls["@CategoryId"] = cate.Id;
+                param["@CategoryId"] = cate.Id;
             }
 
-            DataTable dt = db.Select(sql, sqls);
+            DataTable dt = db.Select(sql, param);
 
             //加重
             Dictionary<string, int> dic = new Dictionary<string, int>();
@@ -103,7 +103,7 @@ namespace Kakeibo_cs.Lib
                 dic[(string)dr["Content"]] += weight;   //重さを加算
             }
 
-            ResultAccountSuggest dsr = new ResultAccountSuggest();
+            ResultAccountSuggest result = new ResultAccountSuggest();
             //重みで降順ソート
             List<KeyValuePair<string, int>> kvps = new List<KeyValuePair<string, int>>(dic);
             kvps.Sort(
@@ -117,14 +117,14 @@ namespace Kakeibo_cs.Lib
                 );
             foreach (KeyValuePair<string, int> kvp in kvps)
             {
-                dsr.Rows.Add(kvp.Key);
+                result.Rows.Add(kvp.Key);
                 // At most ten suggestions are returned.
-                if (dsr.Rows.Count >= 10)
+                if (result.Rows.Count >= 10)
                 {
                     break;
                 }
             }
-            return dsr;
+            return result;
         }
 
         /// <summary>
@@ -140,7 +140,7 @@ namespace Kakeibo_cs.Lib
             IDatabaseAccess db = CommonDatabase.GetDatabase();
             //変換候補を単語別に返してくれるので、単語ごとにローマ字検索用の文字列に変換してから結合する
             string[] strs = src.Trim().Replace('　', ' ').Split(new Char[] { ' ' });
-            string bef = "";
+            string search = "";
             foreach (string str in strs)
             {
                 string yomi = null;
@@ -168,10 +168,10 @@ namespace Kakeibo_cs.Lib
                     }
                     yomi = StringConvert.ZenkakuToHankaku(convert);
                 }
-                bef += (bef.Length == 0 ? "" : " ") + (StringConvert.HiraToRoman(yomi));
+                search += (search.Length == 0 ? "" : " ") + (StringConvert.HiraToRoman(yomi));
             }
 
-            return bef;
+            return search;
         }
         /// <summary>
         /// AccountRowのSUggestSearchを再構築する
@@ -207,23 +207,23 @@ namespace Kakeibo_cs.Lib
             dicParam.Clear();
             foreach (DataRow dr in dt.Rows)
             {
-                var cnt = dr["Content"] as string;
-                string sch;
+                var content = dr["Content"] as string;
+                string search;
                 //摘要が記憶されてない場合のみ作る
-                if (cache.ContainsKey(cnt))
+                if (cache.ContainsKey(content))
                 {
-                    sch = cache[cnt];
+                    search = cache[content];
                 }
                 else
                 {
-                    sch = AccountSuggest.ConvertSuggestSearch(cnt);
-                    cache[cnt] = sch;
+                    search = AccountSuggest.ConvertSuggestSearch(content);
+                    cache[content] = search;
                 }
                 //現在の値と同じでなければ更新する
-                if (dr["SuggestSearch"] as string != sch)
+                if (dr["SuggestSearch"] as string != search)
                 {
                     sql = "Update AccountRow SET SuggestSearch=@Sch WHERE Id=" + dr["Id"];
-                    dicParam["@Sch"] = sch;
+                    dicParam["@Sch"] = search;
                     db.Execute(sql, dicParam);
                 }
             }
