@@ -156,12 +156,12 @@ namespace Kakeibo_cs.Lib
             {
                 IDatabaseAccess tdb = kdb.GetDbAccess();
                 KakeiboConfig backupInfoConfig = new KakeiboConfig(KakeiboConfigKeys.BackupTime, tdb);
-                string taked;
+                string backupTime;
                 try
                 {
                     // Reading the setting queries the backup file; a file without a readable
                     // Settings table throws here and is marked unreadable.
-                    taked = backupInfoConfig.Value;
+                    backupTime = backupInfoConfig.Value;
                 }
                 catch
                 {
@@ -170,7 +170,7 @@ namespace Kakeibo_cs.Lib
                     return false;
                 }
 
-                if (!DateParse.IsYmdhms(taked))
+                if (!DateParse.IsYmdhms(backupTime))
                 {
                     //バックアップの時刻が変なのは自動バックアップでない
                     return false;
@@ -225,8 +225,8 @@ namespace Kakeibo_cs.Lib
                 storeBackupTime();
                 UserDatabase.Close();
 
-                UserData nt = new UserData(data.File, (UserData)user);
-                nt.Update();
+                UserData backupUser = new UserData(data.File, (UserData)user);
+                backupUser.Update();
             }
 
             string beforeReFile = null;
@@ -234,10 +234,10 @@ namespace Kakeibo_cs.Lib
             // taken the restore stops before any file is moved.
             for (int i = 1; i < 1000; i++)
             {
-                string bef = KakeiboPath.BackupDirectory + userFileIdentifier + ".BeforeRestore" + i + ".db";
-                if (!File.Exists(bef))
+                string candidate = KakeiboPath.BackupDirectory + userFileIdentifier + ".BeforeRestore" + i + ".db";
+                if (!File.Exists(candidate))
                 {
-                    beforeReFile = bef;
+                    beforeReFile = candidate;
                     break;
                 }
             }
