@@ -53,13 +53,13 @@ namespace Kakeibo_cs.Lib
 			// A failed check (e.g. an unusable key) has no result to read.
 			if(e.Error != null || !(e.Result is string))
 				return;
-			var outPhp = e.Result.ToString();
-			if(outPhp != null && outPhp.Length > 0 && Regex.IsMatch(outPhp, @"^[0-9.]+$"))
+			var newestVersion = e.Result.ToString();
+			if(newestVersion != null && newestVersion.Length > 0 && Regex.IsMatch(newestVersion, @"^[0-9.]+$"))
 			{
 				// The time is recorded only after a reply made of digits and dots, so a failed or
 				// malformed reply is asked again on the next start.
 				CommonConfigs.AskedTimeNewVersion = DateTime.Now;
-				if(existsNewVersion(MyApplication.Version, outPhp))
+				if(existsNewVersion(MyApplication.Version, newestVersion))
 				{
 					if(findNewVersion != null)
 						findNewVersion();
