@@ -17,10 +17,10 @@ namespace Kakeibo_cs.Lib
         /// </summary>
         internal void ExchangeSort(CreditData data1, CreditData data2)
         {
-            var s1 = data1.Sort;
+            var temp = data1.Sort;
             data1.Sort = data2.Sort;
             data1.Update();
-            data2.Sort = s1;
+            data2.Sort = temp;
             data2.Update();
         }
 

@@ -261,8 +261,8 @@ namespace Kakeibo_cs.Lib
         }
         protected override void addNewRow()
         {
-            AccountRow ani = new AccountRow(Date.ToString("yyyyMM"));
-            Add(ani);
+            AccountRow row = new AccountRow(Date.ToString("yyyyMM"));
+            Add(row);
         }
 
         /// <summary>

@@ -176,8 +176,8 @@ namespace Kakeibo_cs.Lib {
 		public override void ApplySort(PropertyDescriptor prop, ListSortDirection direction) {
 			// Sorting is delegated to DataSource, which must be a SortableBindingList<AccountRow>.
 			// Otherwise the cast throws.
-			SortableBindingList<AccountRow> nyu = (SortableBindingList<AccountRow>)this.DataSource;
-			nyu.ApplySort(prop, direction);
+			SortableBindingList<AccountRow> list = (SortableBindingList<AccountRow>)this.DataSource;
+			list.ApplySort(prop, direction);
 		}
 	}
 }

@@ -22,15 +22,15 @@ namespace Kakeibo_cs.Lib {
 				} else if(prop.GetValue(y) == null) {
 					return -1;
 				} else {
-					int gyaku = (direction == ListSortDirection.Descending) ? -1 : 1;
+					int sign = (direction == ListSortDirection.Descending) ? -1 : 1;
 					
 					// IComparable types, which include boxed int? values, are compared directly,
 					// and the result is flipped for descending order.
 					if(prop.PropertyType.GetInterface("IComparable") != null) {
-						return ((IComparable)prop.GetValue(x)).CompareTo(prop.GetValue(y)) * gyaku;
+						return ((IComparable)prop.GetValue(x)).CompareTo(prop.GetValue(y)) * sign;
 					}
 					if(prop.PropertyType == typeof(int?)) {
-						return ((int)prop.GetValue(x) - (int)prop.GetValue(y)) * gyaku;
+						return ((int)prop.GetValue(x) - (int)prop.GetValue(y)) * sign;
 					}
 					// Values that are neither comparable nor int? compare as equal, so their
 					// relative order is not defined.
