@@ -134,20 +134,16 @@ namespace Kakeibo_cs.Lib
             DataRow incomeSumRow = dataTable.NewRow();
             incomeSumRow["RowType"] = MonthSum.RowType.IncomeSum;
             dataTable.Rows.Add(incomeSumRow);
-            // Keeps the row as it sits in the table so later writes go to the stored row.
-            DataRow incomeSumRowRef = dataTable.Rows[dataTable.Rows.Count - 1];
 
             // 出費の月合計行
             DataRow expenditureSumRow = dataTable.NewRow();
             expenditureSumRow["RowType"] = MonthSum.RowType.ExpenditureSum;
             dataTable.Rows.Add(expenditureSumRow);
-            DataRow expenditureSumRowRef = dataTable.Rows[dataTable.Rows.Count - 1];
 
             // 合計行
             DataRow profitSumRow = dataTable.NewRow();
             profitSumRow["RowType"] = MonthSum.RowType.Profit;
             dataTable.Rows.Add(profitSumRow);
-            DataRow profitSumRowRef = dataTable.Rows[dataTable.Rows.Count - 1];
 
             // 月ごとのデータを作る (すでにMonth列はできている)
             for (int i = needMonth - 1; i >= 0; i--)
@@ -156,9 +152,9 @@ namespace Kakeibo_cs.Lib
                 string columnYearMonth = columnMonth.ToString("yyyyMM");
 
                 // 後でカウントアップさせるために0を入れておく
-                expenditureSumRowRef[columnYearMonth] = 0;
-                incomeSumRowRef[columnYearMonth] = 0;
-                profitSumRowRef[columnYearMonth] = 0;
+                expenditureSumRow[columnYearMonth] = 0;
+                incomeSumRow[columnYearMonth] = 0;
+                profitSumRow[columnYearMonth] = 0;
             }
 
             // 集計
@@ -200,10 +196,10 @@ namespace Kakeibo_cs.Lib
                                     // SQLite SUM comes back as a 64-bit value, so it is unboxed as
                                     // long before narrowing to int.
                                     incomeOrExp = (int)(long)row["Expenditure"];
-                                    expenditureSumRowRef[keyMonth] = (int)expenditureSumRowRef[keyMonth] + incomeOrExp;
+                                    expenditureSumRow[keyMonth] = (int)expenditureSumRow[keyMonth] + incomeOrExp;
                                     // Profit is income minus expenditure, so spending is
                                     // subtracted.
-                                    profitSumRowRef[keyMonth] = (int)profitSumRowRef[keyMonth] - incomeOrExp;
+                                    profitSumRow[keyMonth] = (int)profitSumRow[keyMonth] - incomeOrExp;
                                 }
                                 break;
 
@@ -211,8 +207,8 @@ namespace Kakeibo_cs.Lib
                                 if (row["Income"] is long)
                                 {
                                     incomeOrExp = (int)(long)row["Income"];
-                                    incomeSumRowRef[keyMonth] = (int)incomeSumRowRef[keyMonth] + incomeOrExp;
-                                    profitSumRowRef[keyMonth] = (int)profitSumRowRef[keyMonth] + incomeOrExp;
+                                    incomeSumRow[keyMonth] = (int)incomeSumRow[keyMonth] + incomeOrExp;
+                                    profitSumRow[keyMonth] = (int)profitSumRow[keyMonth] + incomeOrExp;
                                 }
                                 break;
                         }
@@ -226,14 +222,14 @@ namespace Kakeibo_cs.Lib
                         if (row["Expenditure"] is long)
                         {
                             incomeOrExp = (int)(long)row["Expenditure"];
-                            expenditureSumRowRef[keyMonth] = (int)expenditureSumRowRef[keyMonth] + incomeOrExp;
-                            profitSumRowRef[keyMonth] = (int)profitSumRowRef[keyMonth] - incomeOrExp;
+                            expenditureSumRow[keyMonth] = (int)expenditureSumRow[keyMonth] + incomeOrExp;
+                            profitSumRow[keyMonth] = (int)profitSumRow[keyMonth] - incomeOrExp;
                         }
                         if (row["Income"] is long)
                         {
                             incomeOrExp = (int)(long)row["Income"];
-                            incomeSumRowRef[keyMonth] = (int)incomeSumRowRef[keyMonth] + incomeOrExp;
-                            profitSumRowRef[keyMonth] = (int)profitSumRowRef[keyMonth] + incomeOrExp;
+                            incomeSumRow[keyMonth] = (int)incomeSumRow[keyMonth] + incomeOrExp;
+                            profitSumRow[keyMonth] = (int)profitSumRow[keyMonth] + incomeOrExp;
                         }
                     }
                 }
