@@ -175,9 +175,9 @@ namespace Kakeibo_cs.Lib
                       AND Date BETWEEN """ + oldestDate + @""" AND """ + newestDate + @"""
                     GROUP BY ym,CategoryId ORDER BY ym,CategoryId";
 
-                DataTable cateIncomeData = db.Select(query);
+                DataTable categorySums = db.Select(query);
 
-                foreach (DataRow row in cateIncomeData.Rows)
+                foreach (DataRow row in categorySums.Rows)
                 {
                     string keyMonth = (string)row["ym"];
                     int incomeOrExp = 0;
