@@ -157,7 +157,7 @@ namespace Kakeibo_cs.Lib
             // 6ヶ月分のデータ、引落日ではなく実際のカード使用日を基準とする
             int LOOP_COUNT = 6;
             // メソッドを呼び出した月が今月中の場合は、6ヶ月"以前"になる
-            MonthSum[] monts = new MonthSum[LOOP_COUNT];
+            MonthSum[] months = new MonthSum[LOOP_COUNT];
 
             // 来月分以降は対象外
             int minusShift = 3;
@@ -180,11 +180,11 @@ namespace Kakeibo_cs.Lib
                 ms.End = between.End;
                 ms.Sum = sumSql(between.Start, between.End);
                 ms.Date = iniDate;
-                monts[i] = ms;
+                months[i] = ms;
                 iniDate = iniDate.AddMonths(-1);
             }
 
-            return monts;
+            return months;
         }
 
         private int sumSql(DateTime start, DateTime end)
