@@ -44,19 +44,19 @@ namespace Kakeibo_cs.Lib
             // double counts.
             Rows.Clear();
             useCount = 0;
-            foreach (DataRow Row in dt.Rows)
+            foreach (DataRow row in dt.Rows)
             {
                 // SQLite returns the Id as a 64-bit integer, so it is unboxed as long before
                 // narrowing to int.
-                CategoryData catData = new CategoryData((int)(long)Row["Id"]);
-                catData.Name = (string)Row["Name"];
-                catData.IconName = (string)Row["Icon"];
-                catData.InEx = (CategoryInEx)(int)Row["InEx"];
-                catData.Sort = (int)Row["Sort"];
-                catData.Use = (int)Row["Use"] == 1;
+                CategoryData catData = new CategoryData((int)(long)row["Id"]);
+                catData.Name = (string)row["Name"];
+                catData.IconName = (string)row["Icon"];
+                catData.InEx = (CategoryInEx)(int)row["InEx"];
+                catData.Sort = (int)row["Sort"];
+                catData.Use = (int)row["Use"] == 1;
 
                 // Memo may be NULL in the table; "as" yields null instead of throwing.
-                catData.Memo = Row["Memo"] as string;
+                catData.Memo = row["Memo"] as string;
 
                 // Ids are unique keys; a duplicate Id in the result would throw here.
                 Rows.Add(catData.Id, catData);
