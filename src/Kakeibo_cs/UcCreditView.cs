@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using Kakeibo_cs.Component;
 using Kakeibo_cs.Lib;
-using CommonLib.Extensions;
 using Kakeibo_cs.DGV;
 using CommonLib;
 

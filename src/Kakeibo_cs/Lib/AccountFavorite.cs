@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using CommonLib;
 using System.Windows.Forms;
-using WFC = CommonLib.WindowsFormControl;
 using System.ComponentModel;
 using System.Data;
 
